@@ -1,0 +1,27 @@
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace Luangiaitutru
+{
+    public partial class App : Application
+    {
+        public App()
+        {
+            InitializeComponent();
+
+            MainPage = new MainPage();
+        }
+
+        protected override void OnStart()
+        {
+        }
+
+        protected override void OnSleep()
+        {
+        }
+
+        protected override void OnResume()
+        {
+        }
+    }
+}

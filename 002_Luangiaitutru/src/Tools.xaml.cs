@@ -1,0 +1,172 @@
+using System;
+using System.ComponentModel;
+using Xamarin.Forms;
+
+namespace Luangiaitutru
+{
+    public partial class Tools : ContentPage
+    {
+        ClsCalendar cld = new ClsCalendar();
+        bool ok;
+        string state = "";
+        public Tools()
+        {
+            InitializeComponent();
+            // Ticks every second on the UI thread for as long as OnTimerTick returns true.
+            Device.StartTimer(TimeSpan.FromSeconds(1), OnTimerTick);
+        }
+
+        /// <summary>
+        /// The timer keeps firing every second only while this returns true; ok is set only while
+        /// state is empty.
+        /// </summary>
+        bool OnTimerTick()
+        {
+            if (state=="")
+            {
+                ok = true;
+            }
+            
+            return ok;
+        }
+
+        void Gettk(int dd, int MM, int yyyy, int HH = 23, int mn = 59)
+        {
+            int kk = 0, ss = 0, i =0;
+
+            // Finds the first hour from 1 to 23 whose end (hh:59:59) satisfies Getstarttk; if none
+            // does, kk stays 0.
+            for (int h = 1; h <24; h++)
+            {
+                if (cld.Getstarttk(dd, MM, yyyy, h, 59, 59, 7) == true)
+                {
+                    kk = h;
+                    break;
+                }
+            }
+
+            for (int j = 0; j < 60; j++)
+            {
+                if (cld.Getstarttk(dd, MM, yyyy, kk, j, 59, 7) == true)
+                {
+                    mn = j;
+                    break;
+                }
+            }
+            // Seconds are probed with minute ss, which stays 0, so the minute found above is never
+            // used by this search or by GetTietkhi.
+            for (int k = 0; k < 60; k++)
+            {
+                if (cld.Getstarttk(dd, MM, yyyy, kk, ss, k, 7) == true)
+                {
+                    i = k;
+                    break;
+                }
+            }
+            tk.Text = cld.GetTietkhi(dd, MM, yyyy, kk, ss, i, 7);
+        }
+
+        void tk1(int dd, int MM, int yyyy, int HH = 23, int mn = 59)
+        {
+            int kk = 0;
+            // Scans seconds 0 to 59 at the chosen hour and minute and keeps the first one
+            // Getstarttk accepts; if none matches, kk stays 0.
+            for (int k = 0; k < 60; k++)
+            {
+                if (cld.Getstarttk(dd, MM, yyyy, HH, mn, k, 7) == true)
+                {
+                    kk= k;
+                    break;
+                }
+            }
+            tk.Text = cld.GetTietkhi(dd, MM,yyyy, HH, mn, kk, 7);
+        }
+
+        protected override void OnAppearing()
+        {
+            // Checking the solar radio button first makes the branch below always run on
+            // appearing.
+            dl.IsChecked= true;
+            gio.Time=DateTime.Now.TimeOfDay;
+            if (dl.IsChecked == true)
+            {
+                int[] a1 = cld.SolarLunar(dateDL.Date.Day, dateDL.Date.Month, dateDL.Date.Year);
+                // SolarLunar returns day, month, year in that order, so the DateTime constructor
+                // takes a1[0] as the year only if the array holds year first; this line and
+                // Lunar2Solar below index in opposite orders.
+                DateTime dLL = new DateTime(a1[0], a1[1], a1[2]);
+                dateAL.Date = new DateTime(dLL.Date.Year, dLL.Date.Month, dLL.Date.Day);
+                tk1(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
+            }
+            Total.Text = "";
+            DateTime dt1 = dateDL3.Date;
+            // Counts whole days from dateDL2 to dateDL3; the count is negative when the end date
+            // is earlier.
+            TimeSpan a3 = dt1.Subtract(dateDL2.Date);
+            Total.Text = "Số ngày: " + a3.Days;
+            
+        }
+        /// <summary>
+        /// Handles both dateDL and dateDL1, so the solar term is recomputed whichever picker
+        /// changes.
+        /// </summary>
+        void OnDateSelected(object sender, DateChangedEventArgs args)
+        {
+            if (dl.IsChecked == true)
+            {
+                int[] a1 = cld.SolarLunar(dateDL.Date.Day, dateDL.Date.Month, dateDL.Date.Year);
+                DateTime dLL = new DateTime(a1[0], a1[1], a1[2]);
+                dateAL.Date = new DateTime(dLL.Date.Year, dLL.Date.Month, dLL.Date.Day);
+            }
+            tk1(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
+        }
+
+        void OnDateSelected1(object sender, DateChangedEventArgs args)
+        {
+            if(al.IsChecked==true)
+            {
+                int[] solar = cld.Lunar2Solar(dateAL.Date.Day, dateAL.Date.Month, dateAL.Date.Year);
+                // Lunar2Solar's array is read here as day, month, year: solar[2] is the year and
+                // solar[0] the day.
+                DateTime dd = new DateTime(solar[2], solar[1], solar[0]);
+                dateDL.Date = new DateTime(dd.Date.Year, dd.Date.Month, dd.Date.Day);
+            }
+        }
+        void OnDateSelected2(object sender, DateChangedEventArgs args)
+        {
+            Total.Text = "";
+            DateTime dt1 = dateDL3.Date;
+            TimeSpan a3 = dt1.Subtract(dateDL2.Date);
+            Total.Text = "Số ngày: " + a3.Days;
+        }
+
+        void Entry_Radiocheckedchanged(object sender, TextChangedEventArgs e)
+        {
+
+        }
+
+        void Entry_Radiocheckedchanged1(object sender, TextChangedEventArgs e)
+        {
+
+        }
+
+        void OnTimePickerPropertyChanged(System.Object sender, System.ComponentModel.PropertyChangedEventArgs args)
+        {
+            tk1(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
+        }
+
+        void HomeImageButtonClicked(object sender, EventArgs e)
+        {
+            Navigation.PushModalAsync(new MainPage(), false);
+        }
+        void AboutImageButtonClicked(object sender, EventArgs e)
+        {
+            Navigation.PushModalAsync(new About(), false);
+        }
+
+        void HelpImageButtonClicked(object sender, EventArgs e)
+        {
+            Navigation.PushModalAsync(new Help(), false);
+        }
+    }
+}
