@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace Luangiaitutru
 {
-    [XamlFilePath("About.xaml")]
     public partial class About : ContentPage
     {
         ClsPhoneSystem cls = new ClsPhoneSystem();

@@ -10,7 +10,9 @@ namespace Luangiaitutru
     {
         public string Getgsconn()
         {
-             return "Data Source=203.0.113.10\\MSSQLSERVER2019, 1437;Initial Catalog=app_db;User ID=app_user;Password=<db-password>;persist security info=False";
+             // LUANGIAI_DB_SERVER points the activation lookup at another server (the runs and
+             // tests here set it to 127.0.0.1).
+             return "Data Source=" + (Environment.GetEnvironmentVariable("LUANGIAI_DB_SERVER") ?? "203.0.113.10\\MSSQLSERVER2019, 1437") + ";Initial Catalog=app_db;User ID=app_user;Password=<db-password>;persist security info=False";
         }
         public DataSet GetDataset(string str)
         {

@@ -140,12 +140,12 @@ namespace Luangiaitutru
             Total.Text = "Số ngày: " + a3.Days;
         }
 
-        void Entry_Radiocheckedchanged(object sender, TextChangedEventArgs e)
+        void Entry_Radiocheckedchanged(object sender, CheckedChangedEventArgs e)
         {
 
         }
 
-        void Entry_Radiocheckedchanged1(object sender, TextChangedEventArgs e)
+        void Entry_Radiocheckedchanged1(object sender, CheckedChangedEventArgs e)
         {
 
         }
