@@ -78,26 +78,26 @@ namespace Luangiaitutru
             int[] Arr = new int[] { Convert.ToInt32(day), Convert.ToInt32(month), Convert.ToInt32(year) }; return Arr;
         }
         /// <summary>
-        /// Julian day at a local clock time. The day number stands for the whole date, and hour -
-        /// 24 pulls it back. With the defaults of 23:00:00 the result is jd - 1/24.
+        /// Julian day at a local clock time: the day number stands for the whole date, and the
+        /// clock time is added to it (callers subtract 0.5 to start the day at midnight).
         /// </summary>
         public double jdAtVST(int dd, int mm, int yy, double hour = 23, double minutes = 0, double s = 0)
         {
-            return jdFromDate(dd, mm, yy) + (hour - 24) / 24 + minutes / (24 * 60) + s / (24 * 60 * 60);
+            return jdFromDate(dd, mm, yy) + hour / 24 + minutes / (24 * 60) + s / (24 * 60 * 60);
         }
         /// <summary>
-        /// Apparent solar longitude in degrees, on an epoch near 1900 (day 2415020). The Truncate
-        /// step removes whole turns toward zero, so a negative lambda stays negative and the result
-        /// lies between -360 and 360.
+        /// Apparent solar longitude in degrees, on the J2000 epoch (day 2451545) that its
+        /// coefficients belong to, as SunLongitude uses. The Floor step removes whole turns, so the
+        /// result lies between 0 and 360.
         /// </summary>
         public double solarLongitude(double jd)
         {
-            double T, T2; T = (jd - 2415020.015) / 36525; T2 = T * T;
+            double T, T2; T = (jd - 2451545.0) / 36525; T2 = T * T;
             double dr = System.Math.PI / 180; double M = 357.52910 + 35999.05030 * T - 0.0001559 * T2 - 0.00000048 * T * T2;
             double L0 = 280.46645 + 36000.76983 * T + 0.0003032 * T2; double DL = (1.914600 - 0.004817 * T - 0.000014 * T2) * System.Math.Sin(dr * M);
             DL = DL + (0.019993 - 0.000101 * T) * System.Math.Sin(dr * 2 * M) + 0.000290 * System.Math.Sin(dr * 3 * M);
             double L = L0 + DL; double omega = 125.04 - 1934.136 * T;
-            double lambda = L - 0.00569 - 0.00478 * System.Math.Sin(omega * dr); lambda = lambda - 360.0 * Convert.ToInt32(System.Math.Truncate(lambda / 360.0));
+            double lambda = L - 0.00569 - 0.00478 * System.Math.Sin(omega * dr); lambda = lambda - 360.0 * Convert.ToInt32(System.Math.Floor(lambda / 360.0));
             return lambda;
         }
         /// <summary>
@@ -672,10 +672,9 @@ namespace Luangiaitutru
         /// </summary>
         public int Gettietkhi1(int dd, int mm, int yy, int h = 22, int m = 59, int s = 59, int timeZone = 7)
         {
-            string[] tietkhi = new string[] { "Xuân phân", "Thanh minh", "Cốc vũ", "Lập hạ", "Tiểu mãn", "Mang chủng", "Hạ chí", "Tiểu thử", "Đại thử", "Lập thu", "Xử thử", "Bạch lộ", "Thu phân", "Hàn lộ", "Sương giáng", "Lập đông", "Tiêủ tuyết", "Đại tuyết", "Đông chí", "Tiểu hàn", "Đại hàn", "Lập xuân", "Vũ thuỷ", "Kinh trập" };
-            // solarLongitude works in degrees on the 1900 epoch, so t lines up directly with the
-            // 15° bands below.
-            double jdn; jdn = jdAtVST(dd, mm, yy, h, m, s); double t; t = solarLongitude(jdn - 0.5 - timeZone / 24);
+            string[] tietkhi = new string[] { "Xuân phân", "Thanh minh", "Cốc vũ", "Lập hạ", "Tiểu mãn", "Mang chủng", "Hạ chí", "Tiểu thử", "Đại thử", "Lập thu", "Xử thử", "Bạch lộ", "Thu phân", "Hàn lộ", "Sương giáng", "Lập đông", "Tiểu tuyết", "Đại tuyết", "Đông chí", "Tiểu hàn", "Đại hàn", "Lập xuân", "Vũ thuỷ", "Kinh trập" };
+            // solarLongitude works in degrees, so t lines up directly with the 15° bands below.
+            double jdn; jdn = jdAtVST(dd, mm, yy, h, m, s); double t; t = solarLongitude(jdn - 0.5 - timeZone / 24.0);
             int j = 0; tk = false;
             // This band matches only t equal to exactly 0. t between 0 and 15, or a negative t,
             // leaves j at 0 and tk at false.
@@ -711,8 +710,8 @@ namespace Luangiaitutru
         /// </summary>
         public string GetTietkhi(int dd, int mm, int yy, int h = 22, int m = 59, int s = 59, int timeZone = 7)
         {
-            string[] tietkhi = new string[] { "Xuân phân", "Thanh minh", "Cốc vũ", "Lập hạ", "Tiểu mãn", "Mang chủng", "Hạ chí", "Tiểu thử", "Đại thử", "Lập thu", "Xử thử", "Bạch lộ", "Thu phân", "Hàn lộ", "Sương giáng", "Lập đông", "Tiêủ tuyết", "Đại tuyết", "Đông chí", "Tiểu hàn", "Đại hàn", "Lập xuân", "Vũ thuỷ", "Kinh trập" };
-            double jdn; jdn = jdAtVST(dd, mm, yy, h, m, s); double t; t = solarLongitude(jdn - 0.5 - timeZone / 24);
+            string[] tietkhi = new string[] { "Xuân phân", "Thanh minh", "Cốc vũ", "Lập hạ", "Tiểu mãn", "Mang chủng", "Hạ chí", "Tiểu thử", "Đại thử", "Lập thu", "Xử thử", "Bạch lộ", "Thu phân", "Hàn lộ", "Sương giáng", "Lập đông", "Tiểu tuyết", "Đại tuyết", "Đông chí", "Tiểu hàn", "Đại hàn", "Lập xuân", "Vũ thuỷ", "Kinh trập" };
+            double jdn; jdn = jdAtVST(dd, mm, yy, h, m, s); double t; t = solarLongitude(jdn - 0.5 - timeZone / 24.0);
             int j = 0; tk = false;
             if (t == 0 & t < 15) { j = 0; } if (t >= 15 & t < 30)
             { j = 1; tk = true; }
@@ -771,7 +770,7 @@ namespace Luangiaitutru
         /// </summary>
         public bool Getstarttk(int dd, int mm, int yy, int h = 22, int m = 59, int s = 59, int timeZone = 7)
         {
-            double jdn; jdn = jdAtVST(dd, mm, yy, h, m, s); double t; t = solarLongitude(jdn - 0.5 - timeZone / 24);
+            double jdn; jdn = jdAtVST(dd, mm, yy, h, m, s); double t; t = solarLongitude(jdn - 0.5 - timeZone / 24.0);
             bool j = false;
             if (t >= 15 & t < 30) { j = true; }
             else if (t >= 45 & t < 60) { j = true; }
@@ -794,7 +793,7 @@ namespace Luangiaitutru
         /// </summary>
         public bool Getstarttk1(int dd, int mm, int yy, int h = 22, int m = 59, int s = 59, int timeZone = 7)
         {
-            double jdn; jdn = jdAtVST(dd, mm, yy, h, m, s); double t; t = solarLongitude(jdn - 0.5 - timeZone / 24);
+            double jdn; jdn = jdAtVST(dd, mm, yy, h, m, s); double t; t = solarLongitude(jdn - 0.5 - timeZone / 24.0);
             bool j = false;
             if (t >= 15 & t < 16) { j = true; }
             else if (t >= 45 & t < 46) { j = true; }
@@ -813,9 +812,8 @@ namespace Luangiaitutru
 
         /// <summary>
         /// Approximate start time of the month-starting solar term in month mm. It scans for the
-        /// first day whose 22:59:59 falls in an odd band, then the first hour, minute and second on
-        /// that day. Hours, minutes and seconds start at 1, so times with a 0 in any of them are
-        /// not found.
+        /// first day whose 23:59:59 falls in an odd band, then the first hour, minute and second on
+        /// that day.
         /// </summary>
         public DateTime Getngaygiaolenh(int mm, int yy, int timeZone = 7)
         {
@@ -831,7 +829,7 @@ namespace Luangiaitutru
                     for (int i = 1; i <= 29; i++)
                     {
                         bool flag;
-                        flag = Getstarttk(i, mm, yy, 22, 59, 59, timeZone);
+                        flag = Getstarttk(i, mm, yy, 23, 59, 59, timeZone);
                         if (flag == true)
                         {
                             d = i; break;
@@ -843,7 +841,7 @@ namespace Luangiaitutru
                     for (int i = 1; i <= 28; i++)
                     {
                         bool flag;
-                        flag = Getstarttk(i, mm, yy, 22, 59, 59, timeZone);
+                        flag = Getstarttk(i, mm, yy, 23, 59, 59, timeZone);
                         if (flag == true)
                         {
                             d = i; break;
@@ -855,14 +853,14 @@ namespace Luangiaitutru
                     for (int i = 1; i <= 31; i++)
                     {
                         bool flag;
-                        flag = Getstarttk(i, mm, yy, 22, 59, 59, timeZone);
+                        flag = Getstarttk(i, mm, yy, 23, 59, 59, timeZone);
                         if (flag == true)
                         {
                             d = i; break;
                         }
                     }
                 }
-                for (int j = 1; j < 23; j++)
+                for (int j = 0; j < 24; j++)
                 {
                     bool flag;
                     flag = Getstarttk(d, mm, yy, j, 59, 59, timeZone);
@@ -870,14 +868,14 @@ namespace Luangiaitutru
                     { d1 = j; break; }
                 }
 
-                for (int k = 1; k < 60; k++)
+                for (int k = 0; k < 60; k++)
                 {
                     bool flag;
                     flag = Getstarttk(d, mm, yy, d1, k, 59, timeZone);
                     if (flag == true)
                     { d2 = k; break; }
                 }
-                for (int k1 = 1; k1 < 60; k1++)
+                for (int k1 = 0; k1 < 60; k1++)
                 {
                     bool flag;
                     flag = Getstarttk(d, mm, yy, d1, d2, k1, timeZone);
@@ -892,8 +890,8 @@ namespace Luangiaitutru
         }
 
         /// <summary>
-        /// Start time of the solar term on a given day dd. It searches hours 1..22, then minutes
-        /// and seconds. Any part not found stays at 1.
+        /// Start time of the month-starting solar term in the month of dd: the day it began, then
+        /// its hour, minute and second. Any part not found stays at 1.
         /// </summary>
         public DateTime Getgiogiaolenh(int dd, int mm, int yy, int timeZone = 7)
         {
@@ -903,25 +901,25 @@ namespace Luangiaitutru
             for (int i = 1; i <= 31; i++)
             {
                 bool flag;
-                flag = Getstarttk(i, mm, yy, 22, 59, 59, timeZone);
+                flag = Getstarttk(i, mm, yy, 23, 59, 59, timeZone);
                 if (flag == true)
-                { break; }
+                { dd = i; break; }
             }
-            for (int j = 1; j < 23; j++)
+            for (int j = 0; j < 24; j++)
             {
                 bool flag;
                 flag = Getstarttk(dd, mm, yy, j, 59, 59, timeZone);
                 if (flag == true)
                 { d = j; break; }
             }
-            for (int i12 = 1; i12 < 60; i12++)
+            for (int i12 = 0; i12 < 60; i12++)
             {
                 bool flag;
                 flag = Getstarttk(dd, mm, yy, d, i12, 59, timeZone);
                 if (flag == true)
                 { d1 = i12; break; }
             }
-            for (int i121 = 1; i121 < 60; i121++)
+            for (int i121 = 0; i121 < 60; i121++)
             {
                 bool flag;
                 flag = Getstarttk(dd, mm, yy, d, d1, i121, timeZone);
@@ -949,7 +947,7 @@ namespace Luangiaitutru
                 case "Lập thu": case "Xử thử": m = 7; break;
                 case "Thu phân": case "Bạch lộ": m = 8; break;
                 case "Hàn lộ": case "Sương giáng": m = 9; break;
-                case "Lập đông": case "Tiêủ tuyết": m = 10; break;
+                case "Lập đông": case "Tiểu tuyết": m = 10; break;
                 case "Đông chí": case "Đại tuyết": m = 11; break;
                 case "Tiểu hàn": case "Đại hàn": m = 12; break;
             }
@@ -1003,7 +1001,7 @@ namespace Luangiaitutru
                 case "Hàn lộ": case "Sương giáng": thangAm = 9;
                     this.canchithangtietkhi = this.Canchithangtk(ngayAm, thangAm, namAm, h, timeZone);
                     break;
-                case "Lập đông": case "Tiêủ tuyết": thangAm = 10;
+                case "Lập đông": case "Tiểu tuyết": thangAm = 10;
                     this.canchithangtietkhi = this.Canchithangtk(ngayAm, thangAm, namAm, h, timeZone);
                     break;
                 case "Đông chí": case "Đại tuyết": thangAm = 11;
@@ -1105,10 +1103,9 @@ namespace Luangiaitutru
             try
             {
                 // Thainguyen takes the stem one after the month stem and the branch three after
-                // the month branch. x stays at 1..10, so x >= 12 never holds. An x of 10 is out of
-                // range for Can, the catch swallows that, and Thainguyen keeps its old value.
+                // the month branch.
                 int x = (((namAm) * 12) + thangAm + 3) % 10 + 1;
-                if (x >= 12) { x = x - 12; }
+                if (x >= 10) { x = x - 10; }
                 int x1 = ((thangAm + 1) % 12) + 3;
                 if (x1 >= 12) { x1 = (x1 - 12); }
                 Thainguyen = Can[(x)].ToString() + " " + Chi[(x1)].ToString();
@@ -1158,7 +1155,7 @@ namespace Luangiaitutru
                 case "Hàn lộ": case "Sương giáng": thangAm = 9;
                     this.canchithangtietkhi = this.Canchithangtk(ngayAm, thangAm, namAm, h, timeZone);
                     break;
-                case "Lập đông": case "Tiêủ tuyết": thangAm = 10;
+                case "Lập đông": case "Tiểu tuyết": thangAm = 10;
                     this.canchithangtietkhi = this.Canchithangtk(ngayAm, thangAm, namAm, h, timeZone);
                     break;
                 case "Đông chí": case "Đại tuyết": thangAm = 11;

@@ -322,7 +322,7 @@ namespace Luangiaitutru
         }
 
         /// <summary>
-        /// Refreshes the header labels from the picked date without the 23:00 day shift. The
+        /// Refreshes the header labels from the picked date (only the hour pillar shifts 23:00 to the next day). The
         /// weekday text decides the colour, so it must match "CHỦ NHẬT" exactly for Sundays to show
         /// in red.
         /// </summary>
@@ -341,9 +341,9 @@ namespace Luangiaitutru
                 resultname.TextColor = Color.MidnightBlue;
             }
             lbAmlich.Text = "Âm lịch: " + cld.Solar2Lunar(datepicNgay.Date.Day, datepicNgay.Date.Month, datepicNgay.Date.Year, 7L).Replace("AL", "");
-            // The hour pillar here uses the picked date and hour directly, unlike the report,
-            // which shifts 23:00 births to the next day.
-            lbAmlich.Text += " - Giờ: " + cld.Getcanchi(datepicNgay.Date.Day, datepicNgay.Date.Month, datepicNgay.Date.Year, Tgio.Time.Hours, 7, "gio");
+            // The hour pillar, like the report's, takes the next day for a 23:00 hour.
+            var dd = Tgio.Time.Hours == 23 ? datepicNgay.Date.AddDays(1) : datepicNgay.Date;
+            lbAmlich.Text += " - Giờ: " + cld.Getcanchi(dd.Day, dd.Month, dd.Year, Tgio.Time.Hours, 7, "gio");
             // The solar term is taken at 22:59:59 of the picked day, whatever the picked time, so
             // the label shows the term in effect near the end of that day.
             lbtiet.Text = "Tiết " + cld.GetTietkhi(datepicNgay.Date.Day, datepicNgay.Date.Month, datepicNgay.Date.Year, 22, 59, 59, 7);
