@@ -393,55 +393,56 @@ namespace Luangiaitutru
                         giatridtd = "Dưỡng";
                     }
                 }
-                // This group is the same backward table as the Ất group, starting at Ngọ. Kỷ
-                // shares it with the earth branches Sửu and Mùi.
+                // This group is the same backward table as the Đinh group, starting at Dậu (Kỷ
+                // follows Đinh as Mậu follows Bính). Kỷ shares it with the earth branches Sửu and
+                // Mùi.
                 if (Canchi == "Kỷ" | Canchi == "Sửu" | Canchi == "Mùi")
                 {
-                    if (Chithang == "Ngọ")
+                    if (Chithang == "Dậu")
                     {
                         giatridtd = "Trường sinh";
                     }
-                    if (Chithang == "Tỵ")
+                    if (Chithang == "Thân")
                     {
                         giatridtd = "Mộc dục";
                     }
-                    if (Chithang == "Thìn")
+                    if (Chithang == "Mùi")
                     {
                         giatridtd = "Quan đới";
                     }
-                    if (Chithang == "Mão")
+                    if (Chithang == "Ngọ")
                     {
                         giatridtd = "Lâm quan";
                     }
-                    if (Chithang == "Dần")
+                    if (Chithang == "Tỵ")
                     {
                         giatridtd = "Đế vượng";
                     }
-                    if (Chithang == "Sửu")
+                    if (Chithang == "Thìn")
                     {
                         giatridtd = "Suy";
                     }
-                    if (Chithang == "Tý")
+                    if (Chithang == "Mão")
                     {
                         giatridtd = "Bệnh";
                     }
-                    if (Chithang == "Hợi")
+                    if (Chithang == "Dần")
                     {
                         giatridtd = "Tử";
                     }
-                    if (Chithang == "Tuất")
+                    if (Chithang == "Sửu")
                     {
                         giatridtd = "Mộ";
                     }
-                    if (Chithang == "Dậu")
+                    if (Chithang == "Tý")
                     {
                         giatridtd = "Tuyệt";
                     }
-                    if (Chithang == "Thân")
+                    if (Chithang == "Hợi")
                     {
                         giatridtd = "Thai";
                     }
-                    if (Chithang == "Mùi")
+                    if (Chithang == "Tuất")
                     {
                         giatridtd = "Dưỡng";
                     }
@@ -571,9 +572,9 @@ namespace Luangiaitutru
                 // result is ", ".
                 if (Can != null)
                 {
-                    // Split() with no arguments splits on whitespace only. Commas stay attached to
-                    // the tokens next to them.
-                    string[] strarr = Can.Split();
+                    // The commas are dropped and the text split on whitespace, so each token is a
+                    // stem (the one before the first comma is empty).
+                    string[] strarr = Can.Replace(",", "").Split();
                     int i;
                     for (i = 0; i <= strarr.Length - 1; i++)
                     {

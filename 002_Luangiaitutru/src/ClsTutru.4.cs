@@ -80,12 +80,9 @@ namespace Luangiaitutru
             // outside "0".."23" fails here rather than defaulting; hours matched by none of the
             // checks above leave thang_13 at 0, the Mão offset.
             var thang = cld.Getsothangtk(d, m, y, Convert.ToInt32(Giosinh), 0, TimeZone);
-            var nams = Convert.ToInt32(cld.GetLunarYear(d, m, y, TimeZone));
-            // Nếu tháng Giêng đẻ đã sang năm mới
-            if (Convert.ToInt32(cld.GetLunarMonth(d, m, y, TimeZone)) == 12)
-            {
-                nams++;
-            }
+            // The year of the chart's own year pillar, which changes at Lập xuân.
+            cld.Lichtietkhi(d, m, y, Convert.ToInt32(Giosinh), 0, TimeZone);
+            var nams = cld.sonam;
             // index counts from the birth-hour branch forward to the month: (thang-1) - thang_13
             // when that is non-negative, else wraps by 12. Example: thang=2, thang_13=3 gives
             // 11-(3-2) = 10, "Dần". This keeps index in 0..11 only while thang is 1..12 and
@@ -149,10 +146,11 @@ namespace Luangiaitutru
             {
                 Vitri = "Thiên Thọ";
             }
-            // Stem of the palace: (nams*12 + index+1 + 3) % 10 picks from canNam_1. Example:
-            // nams=2024, index=0 gives (24288+1+3)%10 = 2, "Bính". nams must be non-negative or
-            // the modulo goes negative and the lookup throws.
-            return canNam_1[(nams * 12 + (index + 1) + 3) % 10] + " " + vitritk;
+            // Stem of the palace: (nams*12 + month + 3) % 10 picks from canNam_1, with the palace's
+            // month counted forward from Dần (Dần 1 … Tý 11, Sửu 12), which is (22 - index) % 12 + 1.
+            // Example: nams=2024, Dần (index 10) gives (24288+1+3)%10 = 2, "Bính". nams must be
+            // non-negative or the modulo goes negative and the lookup throws.
+            return canNam_1[(nams * 12 + ((22 - index) % 12 + 1) + 3) % 10] + " " + vitritk;
         }
 
         // Tính ngày thai nguyên

@@ -325,7 +325,7 @@ namespace Luangiaitutru
                 Thansat += Hoacai(ChiNgay, ChiNam);
 
                 //Với Cantang trong Chi Năm
-                string[] CanTangNamthang = CanTang(ChiNam).Split();
+                string[] CanTangNamthang = CanTang(ChiNam).Replace(",", "").Split();
                 foreach (string ctr in CanTangNamthang)
                 {
                     Thansat += ThienAt(ctr, ChiThang);
@@ -336,7 +336,7 @@ namespace Luangiaitutru
                     Thansat += TuQuan(ctr, CanThang + " " + ChiThang);
                 }
                 //Với Cantang trong Can ngày
-                string[] CanTangNamngay = CanTang(ChiNgay).Split();
+                string[] CanTangNamngay = CanTang(ChiNgay).Replace(",", "").Split();
                 foreach (string ntt in CanTangNamngay)
                 {
                     Thansat += ThienAt(ntt, ChiNam);
@@ -345,7 +345,7 @@ namespace Luangiaitutru
                     Thansat += KimDu(ntt, ChiNam);
                     Thansat += TuQuan(ntt, CanNam + " " + ChiNam);
                 }
-                string[] CanTangNam = CanTang(ChiNam).Split();
+                string[] CanTangNam = CanTang(ChiNam).Replace(",", "").Split();
                 foreach (string ctg in CanTangNam)
                 {
                     Thansat += ThienAt(ctg, ChiNam);
@@ -399,7 +399,7 @@ namespace Luangiaitutru
                 Thansat += Hoacai(ChiNgay, ChiThang);
 
                 //Với Cantang trong Can Tháng
-                string[] CanTangThang = CanTang(ChiThang).Split();
+                string[] CanTangThang = CanTang(ChiThang).Replace(",", "").Split();
                 foreach (string ctr in CanTangThang)
                 {
                     Thansat += ThienDuc(ChiThang, ctr);
@@ -407,7 +407,7 @@ namespace Luangiaitutru
                     Thansat += DucTu(ChiThang, ctr, CanTatcaTu);
                 }
                 // Với CAN Tàng Trong Can Ngày
-                string[] CanTangNgay = CanTang(ChiNgay).Split();
+                string[] CanTangNgay = CanTang(ChiNgay).Replace(",", "").Split();
                 foreach (string ntt in CanTangNgay)
                 {
                     Thansat += ThienAt(ntt, ChiThang);
@@ -417,7 +417,7 @@ namespace Luangiaitutru
                     Thansat += TuQuan(ntt, CanThang + " " + ChiThang);
                 }
                 //Với Cantang trong Can NĂM
-                string[] CanTangNam = CanTang(ChiNam).Split();
+                string[] CanTangNam = CanTang(ChiNam).Replace(",", "").Split();
                 foreach (string ctg in CanTangNam)
                 {
                     Thansat += ThienAt(ctg, ChiThang);
@@ -469,7 +469,7 @@ namespace Luangiaitutru
                 Thansat += KhoiCanh(CanNgay + " " + ChiNgay);
 
                 //Với Cantang trong Can Ngày
-                string[] CanTangNgay = CanTang(ChiNgay).Split();
+                string[] CanTangNgay = CanTang(ChiNgay).Replace(",", "").Split();
                 foreach (string ctr in CanTangNgay)
                 {
                     Thansat += ThienAt(ctr, ChiNgay);
@@ -491,12 +491,12 @@ namespace Luangiaitutru
                     Thansat += TuQuan(ntt, CanNgay + " " + ChiNgay);
                 }
                 //Với Cantang trong Can NĂM
-                string[] CanTangNam = CanTang(ChiNam).Split();
+                string[] CanTangNam = CanTang(ChiNam).Replace(",", "").Split();
                 foreach (string ctg in CanTangNam)
                 {
                     Thansat += ThienAt(ctg, ChiNgay);
                     Thansat += VanxuongThaicuc(ctg, ChiNgay);
-                    Thansat += TuQuan(ctg, CanGio + " " + ChiNgay);
+                    Thansat += TuQuan(ctg, CanNgay + " " + ChiNgay);
                 }
             }
             catch (Exception)
@@ -544,7 +544,7 @@ namespace Luangiaitutru
                 Thansat += Hoacai(ChiNgay, ChiGio);
 
                 //Với Cantang trong Can Giờ
-                string[] CanTangThang = CanTang(ChiGio).Split();
+                string[] CanTangThang = CanTang(ChiGio).Replace(",", "").Split();
                 foreach (string ctr in CanTangThang)
                 {
                     Thansat += ThienDuc(ChiThang, ctr);
@@ -552,7 +552,7 @@ namespace Luangiaitutru
                     Thansat += DucTu(ChiThang, ctr, Thansat);
                 }
                 // Với CAN Tàng Trong Can Ngày
-                string[] CanTangNgay = CanTang(ChiNgay).Split();
+                string[] CanTangNgay = CanTang(ChiNgay).Replace(",", "").Split();
                 foreach (string ntt in CanTangNgay)
                 {
                     Thansat += ThienAt(ntt, ChiGio);
@@ -562,7 +562,7 @@ namespace Luangiaitutru
                     Thansat += TuQuan(ntt, CanGio + " " + ChiGio);
                 }
                 //Với Cantang trong Can NĂM
-                string[] CanTangNam = CanTang(ChiNam).Split();
+                string[] CanTangNam = CanTang(ChiNam).Replace(",", "").Split();
                 foreach (string ctg in CanTangNam)
                 {
                     Thansat += ThienAt(ctg, ChiGio);

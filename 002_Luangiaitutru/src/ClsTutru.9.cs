@@ -444,7 +444,7 @@ namespace Luangiaitutru
                 case "Tuất":
                     // When both rows match, the later assignment wins.
                     if (Can == "Bính" | Can == "Đinh") { duc = "Đức, "; }
-                    if (Can == "Mậu" | Can == "Kỷ") { duc = "Tú, "; }
+                    if (Can == "Mậu" | Can == "Quý") { duc = "Tú, "; }
                     break;
                 case "Thân":
                 case "Thìn":
