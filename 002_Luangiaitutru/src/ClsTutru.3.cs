@@ -141,7 +141,7 @@ namespace Luangiaitutru
                                     }
                                     else
                                     {
-                                        kqua = "Chánh-Tài-Cách";
+                                        kqua = "Thương-Quan-Cách";
                                         Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Thương-Quan-Cách</b>. ";
                                     }
                                 }
@@ -224,27 +224,27 @@ namespace Luangiaitutru
                                 }
 
                                 break;
-                            // Tested in the order Kỷ, Canh, Bính. The Bính path and the default
+                            // Tested in the order Mậu, Tân, Đinh. The Đinh path and the default
                             // both return Thương-Quan-Cách.
                             case "Tuất":
-                                if (Bazi.Contains("Kỷ"))
+                                if (Bazi.Contains("Mậu"))
                                 {
                                     kqua = "Phiến-Tài-Cách";
-                                    Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Kỷ</b> Là <b>Phiến-Tài-Cách</b>. ";
+                                    Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Mậu</b> Là <b>Phiến-Tài-Cách</b>. ";
                                 }
                                 else
                                 {
-                                    if (Bazi.Contains("Canh"))
+                                    if (Bazi.Contains("Tân"))
                                     {
                                         kqua = "Chánh-Quan-Cách";
-                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Canh</b> Là <b>Chánh-Quan-Cách</b>. ";
+                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Tân</b> Là <b>Chánh-Quan-Cách</b>. ";
                                     }
                                     else
                                     {
-                                        if (Bazi.Contains("Bính"))
+                                        if (Bazi.Contains("Đinh"))
                                         {
                                             kqua = "Thương-Quan-Cách";
-                                            Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Bính</b> Là <b>Thương-Quan-Cách</b>. ";
+                                            Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Đinh</b> Là <b>Thương-Quan-Cách</b>. ";
                                         }
                                         else
                                         {
@@ -437,8 +437,8 @@ namespace Luangiaitutru
 
                                 break;
                             case "Dậu":
-                                kqua = "Chánh-Tài-Cách";
-                                Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Chánh-Tài-Cách</b>. ";
+                                kqua = "Thất-Sát-Cách";
+                                Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Thất-Sát-Cách</b>. ";
                                 break;
 
                             // Tested in the order Mậu, Đinh, Tân. The default returns
@@ -1131,13 +1131,13 @@ namespace Luangiaitutru
                                     Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Thương-Quan-Cách</b>. ";
 
                                 break;
-                            // Đinh is tested before Tân. The default returns Phiến-Ấn-Cách, the
+                            // Đinh is tested before Tân. The default returns Chánh-Ấn-Cách, the
                             // same as the Đinh path.
                             case "Tuất":
                                 if (Bazi.Contains("Đinh"))
                                 {
-                                    kqua = "Phiến-Ấn-Cách";
-                                    Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Đinh</b> Là <b>Phiến-Ấn-Cách</b>. ";
+                                    kqua = "Chánh-Ấn-Cách";
+                                    Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Đinh</b> Là <b>Chánh-Ấn-Cách</b>. ";
                                 }
                                 else
                                 {
@@ -1148,8 +1148,8 @@ namespace Luangiaitutru
                                     }
                                     else
                                     {
-                                        kqua = "Phiến-Ấn-Cách";
-                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Phiến-Ấn-Cách</b>. ";
+                                        kqua = "Chánh-Ấn-Cách";
+                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Chánh-Ấn-Cách</b>. ";
                                     }
                                 }
 
@@ -1222,8 +1222,8 @@ namespace Luangiaitutru
                                 {
                                     if (Bazi.Contains("Bính"))
                                     {
-                                        kqua = "Thương-Quan-Cách";
-                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Bính</b> Là <b>Thương-Quan-Cách</b>. ";
+                                        kqua = "Chánh-Ấn-Cách";
+                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Bính</b> Là <b>Chánh-Ấn-Cách</b>. ";
                                     }
                                     else
                                     {
@@ -1726,25 +1726,25 @@ namespace Luangiaitutru
                                 }
 
                                 break;
-                            // Same rule as the Tỵ month: Bính before Mậu, with Chánh-Quan-Cách as
-                            // the default.
+                            // Đinh is tested before Kỷ. The default returns Thất-Sát-Cách, the same
+                            // as the Đinh path.
                             case "Ngọ":
-                                if (Bazi.Contains("Bính"))
+                                if (Bazi.Contains("Đinh"))
                                 {
-                                    kqua = "Chánh-Quan-Cách";
-                                    Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Bính</b> Là <b>Chánh-Quan-Cách</b>. ";
+                                    kqua = "Thất-Sát-Cách";
+                                    Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Đinh</b> Là <b>Thất-Sát-Cách</b>. ";
                                 }
                                 else
                                 {
-                                    if (Bazi.Contains("Mậu"))
+                                    if (Bazi.Contains("Kỷ"))
                                     {
-                                        kqua = "Chánh-Ấn-Cách";
-                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Mậu</b> Là <b>Chánh-Ấn-Cách</b>. ";
+                                        kqua = "Phiến-Ấn-Cách";
+                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Kỷ</b> Là <b>Phiến-Ấn-Cách</b>. ";
                                     }
                                     else
                                     {
-                                        kqua = "Chánh-Quan-Cách";
-                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Chánh-Quan-Cách</b>. ";
+                                        kqua = "Thất-Sát-Cách";
+                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Thất-Sát-Cách</b>. ";
                                     }
                                 }
 

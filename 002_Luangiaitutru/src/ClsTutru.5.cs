@@ -58,10 +58,11 @@ namespace Luangiaitutru
             }
             // This is a copy of the day stem that is used only as the switch key.
             string ngayt = CanNgay;
-            // These are the four heavenly stems, with the day stem included. Every ten-god test
-            // below receives only this string. So branches and hidden stems count toward Vuong and
-            // Kem but never decide which gods are listed in Dungthan or Kythan.
-            String canchi_ngangtang = CanNam + " " + CanThang + " " + CanNgay + " " + CanGio;
+            // These are the other three heavenly stems: the day stem is left out, so it never
+            // counts as its own Tỷ. Every ten-god test below receives only this string. So
+            // branches and hidden stems count toward Vuong and Kem but never decide which gods are
+            // listed in Dungthan or Kythan.
+            String canchi_ngangtang = CanNam + " " + CanThang + " " + CanGio;
             String canchi = GetCantang();
             // This string holds the four stems plus the hidden stems. It is used only by the five
             // score loops, not by the Vuong and Kem count.
@@ -582,7 +583,7 @@ namespace Luangiaitutru
                 else if (Convert.ToInt32(Vuong) / 2 >= Convert.ToInt32(Kem))
                 {
                     // This tier clears all three lists itself before filling them.
-                    loi = "Hơi Vượng";
+                    loi = "Vượng";
                     Dungthan = "";
                     HanhDungthan = "";
                     Kythan = "";
@@ -835,7 +836,7 @@ namespace Luangiaitutru
                     // These are the remaining strong charts, where Vuong exceeds Kem but is under
                     // twice it. For example, Vuong 7 and Kem 4 give 7/3 = 2 and 7/2 = 3, and both
                     // are under 4.
-                    loi = "Vượng";
+                    loi = "Hơi Vượng";
                     Dungthan = "";
                     Kythan = "";
                     HanhDungthan = "";

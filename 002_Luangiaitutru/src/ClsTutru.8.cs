@@ -37,11 +37,10 @@ namespace Luangiaitutru
                     case "Canh":
                     case "Nhâm":
                     case "Mậu":
-                        // Counting forward: if the birth day is on or after this month's term day,
+                        // Counting forward: if the birth is at or after this month's term moment,
                         // the next term is next month's, so the month is stepped forward before
-                        // the difference is taken. The comparison uses the day of the month only,
-                        // not the hour.
-                        if (dat.Day >= cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7).Day)
+                        // the difference is taken.
+                        if (TimeVN >= cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7))
                         {
                             Utime = Utime.AddMonths(1);
                             cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7);
@@ -59,10 +58,10 @@ namespace Luangiaitutru
                     case "Quý":
                     case "Ất":
                     case "Kỷ":
-                        // Counting backward: if the birth day is on or before this month's term
-                        // day, the previous term is last month's. AddMonths(-1) handles January by
+                        // Counting backward: if the birth is at or before this month's term
+                        // moment, the previous term is last month's. AddMonths(-1) handles January by
                         // moving to December of the year before.
-                        if (dat.Day <= cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7).Day)
+                        if (TimeVN <= cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7))
                         {
                             Utime = Utime.AddMonths(-1);
                             cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7);
@@ -89,7 +88,7 @@ namespace Luangiaitutru
                     case "Nhâm":
                     case "Mậu":
                         // Same backward rule as the men's Đinh/Tân/Quý/Ất/Kỷ branch.
-                        if (dat.Day <= cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7).Day)
+                        if (TimeVN <= cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7))
                         {
                             Utime = Utime.AddMonths(-1);
                             cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7);
@@ -106,7 +105,7 @@ namespace Luangiaitutru
                     case "Ất":
                     case "Kỷ":
                         // Same forward rule as the men's Giáp/Bính/Canh/Nhâm/Mậu branch.
-                        if (dat.Day >= cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7).Day)
+                        if (TimeVN >= cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7))
                         {
                             Utime = Utime.AddMonths(1);
                             cld.Getngaygiaolenh(Utime.Month, Utime.Year, 7);
@@ -122,24 +121,20 @@ namespace Luangiaitutru
                 }
             }
 
-            // Conversion rule: every 3 whole days of the span count as 1 year of age. For example,
-            // a span of 7 days 5 hours 30 minutes gives 2 years with 1 day left over.
+            // Conversion rule: every 3 whole days of the span count as 1 year of age, so a day left
+            // over is 4 months, an hour 5 days (2 hours = 10 days) and a minute 2 hours. For
+            // example, a span of 7 days 5 hours 30 minutes gives 2 years, 4 months, 25 days and
+            // 60 hours.
             int songay = time.Days / 3;//3 ngày chuyển qua 1 năm
-            int songayconlai = time.Days % 3;//số ngày còn lại
-            int soPhut = time.Minutes;
-
-            // Whole hours are taken in pairs, with each pair counting as 10. Integer division
-            // drops an odd hour, so 5 hours becomes 2 pairs and gives 20. In the example this
-            // makes songayconlai 1 + 20 = 21.
-            int sogio = time.Hours / 2 * 10;//2 giờ chuyển qua 10 ngày
-            songayconlai = songayconlai + sogio;
-            // The offsets are added to the birth moment as minutes, then hours, then days, then
-            // years. With the example, the date moves forward 30 minutes, 20 hours, 21 days and 2
-            // years. The years are added last, so a 29 February result is moved by AddYears onto a
-            // valid day.
-            TimeVN = TimeVN.AddMinutes(soPhut);
-            TimeVN = TimeVN.AddHours(sogio);
-            TimeVN = TimeVN.AddDays(songayconlai);
+            int songayconlai = time.Days % 3;//số ngày còn lại: 1 ngày chuyển qua 4 tháng
+            int soPhut = time.Minutes;//1 phút chuyển qua 2 giờ
+            int sogio = time.Hours * 5;//2 giờ chuyển qua 10 ngày
+            // The offsets are added to the birth moment for the minutes, then the hours, then the
+            // days, then the years. The years are added last, so a 29 February result is moved by
+            // AddYears onto a valid day.
+            TimeVN = TimeVN.AddHours(soPhut * 2);
+            TimeVN = TimeVN.AddDays(sogio);
+            TimeVN = TimeVN.AddMonths(songayconlai * 4);
             TimeVN = TimeVN.AddYears(songay);
             // The age at which the luck period begins is only the whole-year part. The leftover
             // days and hours only shift the calendar date.
