@@ -177,7 +177,8 @@ namespace Luangiaitutru.Tests
                 foreach (var (button, page) in buttons)
                 {
                     var host = Start();
-                    host.Do("tap " + from);
+                    if (from != "")
+                        host.Do("tap " + from);
                     host.Do("tap " + button);
                     Assert.IsType(page, host.Top);
                 }
