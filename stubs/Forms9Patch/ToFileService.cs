@@ -57,7 +57,7 @@ namespace Forms9Patch
                     using (var chromium = Process.Start(start))
                     {
                         var errors = chromium.StandardError.ReadToEndAsync();
-                        chromium.StandardOutput.ReadToEnd();
+                        chromium.StandardOutput.ReadToEndAsync();
                         if (!chromium.WaitForExit(120000))
                         {
                             chromium.Kill();

@@ -67,12 +67,12 @@ namespace FormsHost
 
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
-            Timer timer = null;
-            timer = new Timer(_ =>
+            Task.Run(async () =>
             {
-                if (!callback())
-                    timer.Dispose();
-            }, null, interval, interval);
+                do
+                    await Task.Delay(interval);
+                while (callback());
+            });
         }
 
         class StillTicker : Ticker
