@@ -86,24 +86,26 @@ namespace FormsHost
             var value = words.Length > 2 ? words[2] : "";
             var text = command.Trim().Substring(verb.Length).Trim();
             var view = name == "" ? null : Find<Element>(name);
-            if (verb == "tap" && view is IButtonController button)
+            var open = OpenAlerts();
+            // An open alert is modal, as on the phone: only its own buttons can be tapped.
+            if (verb == "tap" && text != "" && open.LastOrDefault(a => a.Accept == text || a.Cancel == text) is AlertArguments alert)
+                alert.SetResult(alert.Accept == text);
+            else if (open.Count > 0 && verb != "")
+                return "! the alert must be answered first: tap one of its buttons\n" + Screen();
+            else if (verb == "tap" && view is IButtonController button)
                 button.SendClicked();
             else if (verb == "tap" && view is RadioButton radio)
                 radio.IsChecked = true;
-            else if (verb == "tap" && text != "" && OpenAlerts().LastOrDefault(a => a.Accept == text || a.Cancel == text) is AlertArguments alert)
-                alert.SetResult(alert.Accept == text);
-            else if (verb == "set" && view is DatePicker date)
-                date.Date = DateTime.Parse(value, CultureInfo.InvariantCulture);
-            else if (verb == "set" && view is TimePicker time)
-                time.Time = TimeSpan.Parse(value, CultureInfo.InvariantCulture);
+            else if (verb == "set" && view is DatePicker date && DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out var day))
+                date.Date = day;
+            else if (verb == "set" && view is TimePicker time && TimeSpan.TryParse(value, CultureInfo.InvariantCulture, out var clock) && clock >= TimeSpan.Zero && clock.TotalHours < 24)
+                time.Time = clock;
             else if (verb == "set" && view is Entry entry)
                 entry.Text = value;
-            else if (verb == "set" && view is Picker picker)
+            else if (verb == "set" && view is Picker picker && picker.Items.Contains(value))
                 picker.SelectedItem = value;
-            else if (verb == "wait" && int.TryParse(name, out var seconds))
-                Task.Delay(TimeSpan.FromSeconds(seconds)).Wait();
             else if (verb != "")
-                return "? tap NAME | tap BUTTON-OF-ALERT | set NAME VALUE | wait SECONDS\n" + Screen();
+                return "? tap NAME | tap BUTTON-OF-ALERT | set NAME VALUE\n" + Screen();
             return Screen();
         }
 

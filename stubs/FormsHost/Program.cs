@@ -1,6 +1,6 @@
 // Stand-in for the Android device: starts the app, then reads one command a line from standard
-// input (tap NAME, tap BUTTON-OF-ALERT, set NAME VALUE, wait SECONDS) and prints the screen after
-// each. It ends at end of input.
+// input (tap NAME, tap BUTTON-OF-ALERT, set NAME VALUE) and prints the screen after each. It ends
+// at end of input.
 using System;
 
 namespace FormsHost

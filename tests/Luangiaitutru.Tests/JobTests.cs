@@ -83,7 +83,8 @@ namespace Luangiaitutru.Tests
         {
             var host = Reading("1970-05-07", "09:07", "Nam");
 
-            host.Do("tap shareButton");
+            // Lưu-In PDF lies beneath the refused activation's alert, so the test presses it itself.
+            ((IButtonController)host.Find<Button>("shareButton")).SendClicked();
             for (var waited = 0; host.Shares.Count == 0 && waited < 120; waited++)
                 Thread.Sleep(1000);
 
@@ -179,7 +180,10 @@ namespace Luangiaitutru.Tests
                     var host = Start();
                     if (from != "")
                         host.Do("tap " + from);
-                    host.Do("tap " + button);
+                    if (from == "luangiai")
+                        ((IButtonController)host.Find<Element>(button)).SendClicked();
+                    else
+                        host.Do("tap " + button);
                     Assert.IsType(page, host.Top);
                 }
         }
