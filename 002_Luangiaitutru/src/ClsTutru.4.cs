@@ -79,9 +79,10 @@ namespace Luangiaitutru
             // Convert.ToInt32 throws FormatException if Giosinh is not numeric, so any hour string
             // outside "0".."23" fails here rather than defaulting; hours matched by none of the
             // checks above leave thang_13 at 0, the Mão offset.
-            var thang = cld.Getsothangtk(d, m, y, Convert.ToInt32(Giosinh), 0, TimeZone);
-            // The year of the chart's own year pillar, which changes at Lập xuân.
+            // The month and year of the chart's own month and year pillars, which change at the
+            // solar terms (the year at Lập xuân).
             cld.Lichtietkhi(d, m, y, Convert.ToInt32(Giosinh), 0, TimeZone);
+            var thang = cld.sothang;
             var nams = cld.sonam;
             // index counts from the birth-hour branch forward to the month: (thang-1) - thang_13
             // when that is non-negative, else wraps by 12. Example: thang=2, thang_13=3 gives
