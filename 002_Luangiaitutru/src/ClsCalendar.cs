@@ -51,7 +51,7 @@ namespace Luangiaitutru
             jd = dd + INT((153 * m + 2) / 5.0) + 365 * y + INT(y / 4.0) - INT(y / 100.0) + INT(y / 400.0) - 32045;
             // Day numbers below 2299161 are before the Gregorian switch on 15/10/1582. They are
             // recomputed with the Julian-calendar rule, which has no century corrections.
-            if (jd < 2299161) jd = Convert.ToInt32(dd + INT((153 * m + 2) / 5.0) + 365 * y + y / 4.0 - 32083);
+            if (jd < 2299161) jd = Convert.ToInt32(dd + INT((153 * m + 2) / 5.0) + 365 * y + INT(y / 4.0) - 32083);
             return jd;
         }
         /// <summary>
@@ -934,7 +934,7 @@ namespace Luangiaitutru
         {
             string[] Can = new string[] { "Giáp", "Ất", "Bính", "Đinh", "Mậu", "Kỷ", "Canh", "Tân", "Nhâm", "Quý" };
             string[] Chi = new string[] { "Tý", "Sửu", "Dần", "Mão", "Thìn", "Tỵ", "Ngọ", "Mùi", "Thân", "Dậu", "Tuất", "Hợi" };
-            string tk = GetTietkhi(dd, mm, yy, h, mn, timeZone);
+            string tk = GetTietkhi(dd, mm, yy, h, mn, 59, timeZone);
             int m = Convert.ToInt32(GetLunarMonth(dd, mm, yy, timeZone));
             switch (tk)
             {
@@ -962,7 +962,7 @@ namespace Luangiaitutru
         {
             string[] Can = new string[] { "Giáp", "Ất", "Bính", "Đinh", "Mậu", "Kỷ", "Canh", "Tân", "Nhâm", "Quý" };
             string[] Chi = new string[] { "Tý", "Sửu", "Dần", "Mão", "Thìn", "Tỵ", "Ngọ", "Mùi", "Thân", "Dậu", "Tuất", "Hợi" };
-            string tk = this.GetTietkhi(dd, mm, yy, h, mn, timeZone);
+            string tk = this.GetTietkhi(dd, mm, yy, h, mn, 59, timeZone);
             int namAm = Convert.ToInt32(this.GetLunarYear(dd, mm, yy, timeZone));
             int thangAm = Convert.ToInt32(this.GetLunarMonth(dd, mm, yy, timeZone));
             int ngayAm = Convert.ToInt32(this.GetLunarDay(dd, mm, yy, timeZone));
@@ -1118,7 +1118,7 @@ namespace Luangiaitutru
         {
             string[] Can = new string[] { "Giáp", "Ất", "Bính", "Đinh", "Mậu", "Kỷ", "Canh", "Tân", "Nhâm", "Quý" };
             string[] Chi = new string[] { "Tý", "Sửu", "Dần", "Mão", "Thìn", "Tỵ", "Ngọ", "Mùi", "Thân", "Dậu", "Tuất", "Hợi" };
-            string tk = this.GetTietkhi(dd, mm, yy, h, mn, timeZone);
+            string tk = this.GetTietkhi(dd, mm, yy, h, mn, 59, timeZone);
             int namAm = Convert.ToInt32(this.GetLunarYear(dd, mm, yy, timeZone));
             int thangAm = Convert.ToInt32(this.GetLunarMonth(dd, mm, yy, timeZone));
             int ngayAm = Convert.ToInt32(this.GetLunarDay(dd, mm, yy, timeZone));
@@ -1329,12 +1329,11 @@ namespace Luangiaitutru
         }
 
         /// <summary>
-        /// Convert.ToInt32 rounds .5 to the nearest even number, so jd + 2.5 becomes jd + 2 or jd +
-        /// 3 depending on whether jd is even or odd.
+        /// Weekday code: INT floors jd + 2.5 to jd + 2, so Sunday is 1, Monday 2 and Saturday 0.
         /// </summary>
         public int Getnumbertuan(int d, int m, int y)
         {
-            return (Convert.ToInt32(this.jdFromDate(d, m, y) + 2.5)) % 7;
+            return (INT(this.jdFromDate(d, m, y) + 2.5)) % 7;
         }
 
         /// <summary>

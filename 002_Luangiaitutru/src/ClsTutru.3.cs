@@ -47,7 +47,7 @@ namespace Luangiaitutru
                                 kqua = "Kiến-Lộc-Cách";
                                 Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Kiến-Lộc-Cách</b>. ";
                                 break;
-                            // Mậu is tested before Bính, so a chart showing both is read as
+                            // Mậu is tested before Đinh, so a chart showing both is read as
                             // Chánh-Tài-Cách.
                             case "Mão":
                                 if (Bazi.Contains("Mậu"))
@@ -57,7 +57,7 @@ namespace Luangiaitutru
                                 }
                                 else
                                 {
-                                    if (Bazi.Contains("Bính"))
+                                    if (Bazi.Contains("Đinh"))
                                     {
                                         kqua = "Thương-Quan-Cách";
                                         Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Đinh</b> Là <b>Thương-Quan-Cách</b>. ";
@@ -165,7 +165,7 @@ namespace Luangiaitutru
                                     else
                                     {
                                         kqua = "Chánh-Tài-Cách";
-                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Thương-Quan-Cách</b>. ";
+                                        Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Chánh-Tài-Cách</b>. ";
                                     }
                                 }
 
@@ -817,7 +817,7 @@ namespace Luangiaitutru
                                         else
                                         {
                                             kqua = "Thương-Quan-Cách";
-                                            Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Chánh-Quan-Cách</b>. ";
+                                            Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> Là <b>Thương-Quan-Cách</b>. ";
                                         }
                                     }
                                 }
@@ -1614,7 +1614,7 @@ namespace Luangiaitutru
                                 if (Bazi.Contains("Kỷ"))
                                 {
                                     kqua = "Chánh-Ấn-Cách";
-                                    Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Kỷ</b> Là <b>Chánh-Tài-Cách</b>. ";
+                                    Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Kỷ</b> Là <b>Chánh-Ấn-Cách</b>. ";
                                 }
                                 else
                                 {
@@ -1768,7 +1768,7 @@ namespace Luangiaitutru
                                         if (Bazi.Contains("Ất"))
                                         {
                                             kqua = "Phiến-Tài-Cách";
-                                            Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Ất</b> Là <b>Chánh-Tài-Cách</b>. ";
+                                            Luancachcuc = "Nhật Chủ <b> " + CanNgay + "</b> sinh tháng <b>" + Chithang + "</b> lộ lên chữ <b>Ất</b> Là <b>Phiến-Tài-Cách</b>. ";
                                         }
                                         else
                                         {
@@ -2485,7 +2485,7 @@ namespace Luangiaitutru
                                                              + " " + GetNguhanh(ChiThang) + " " + GetNguhanh(CanNgay)
                                                              + " " + GetNguhanh(ChiNgay) + " " + GetNguhanh(CanGio)
                                                              + " " + GetNguhanh(ChiGio))
-                                    .Contains("Thuỷ"))
+                                    .Contains("Thủy"))
                                 {
                                     kqua = "Hoá-Hoả-Cách";
                                     Luancachcuc =
@@ -2650,7 +2650,7 @@ namespace Luangiaitutru
                                      + " " + GetNguhanh(ChiThang) + " " + GetNguhanh(CanNgay)
                                      + " " + GetNguhanh(ChiNgay) + " " + GetNguhanh(CanGio)
                                      + " " + GetNguhanh(ChiGio))
-                                    .Contains("Hoả"))
+                                    .Contains("Hỏa"))
                                 {
                                     kqua = "Hoá-Kim-Cách";
                                     Luancachcuc = "Nhật Chủ <b> " + CanNgay + " Can Tháng <b>" + CanThang +
@@ -3078,9 +3078,9 @@ namespace Luangiaitutru
                         && GetTaiChi(CanNgay, ChiThang)
                         && ThucThan(CanNgay, Bazi) | ThuongQuan(CanNgay, Bazi))
                     {
-                        // Sets the name unless An and Kieu both hold. The next two checks need
-                        // neither of them to hold.
-                        if (!An(CanNgay, Bazi) | !Kieu(CanNgay, Bazi))
+                        // Sets the name only when neither An nor Kieu holds, as the next two
+                        // checks do.
+                        if (!An(CanNgay, Bazi) & !Kieu(CanNgay, Bazi))
                         {
                             kqua = "Tòng-Tài Cách";
                         }

@@ -410,18 +410,17 @@ namespace Luangiaitutru
                 }
                 else if ((Convert.ToInt32(tong_vuong) / 2) >= Convert.ToInt32(tong_nhuoc))
                 {
-                    luangiai += "Hơi Vượng";
+                    luangiai += "Vượng";
                 }
                 else
                 {
-                    luangiai += "Vượng";
+                    luangiai += "Hơi Vượng";
                 }
             }
             else
             { // Nhuoc hown vuong
-                // The weak side uses the same thresholds mirrored, but the middle band here reads
-                // "Nhược" and the closest band reads "Hơi Nhược", the reverse of the naming order
-                // on the strong side.
+                // The weak side uses the same thresholds mirrored: the middle band reads "Nhược"
+                // and the closest band reads "Hơi Nhược", as on the strong side.
                 if ((Convert.ToInt32(tong_nhuoc) / 3) >= Convert.ToInt32(tong_vuong))
                 {
                     luangiai += "Cực Nhược";

@@ -393,23 +393,23 @@ namespace Luangiaitutru
                             if (Ty(CanNgay, canchi_ngangtang))
                             {
                                 Kythan = "Tỷ(" + GetNguHanhDungHyKy(CanNgay, "Tỷ") + "), ";
+                                Luanvuongsuy += " Có Tỷ";
                             }
-                            Luanvuongsuy += " Có Tỷ";
                             if (Kiep(CanNgay, canchi_ngangtang))
                             {
                                 Kythan = Kythan + "Kiếp(" + GetNguHanhDungHyKy(CanNgay, "Kiếp") + "), ";
+                                Luanvuongsuy += " Có Kiếp";
                             }
-                            Luanvuongsuy += " Có Kiếp";
                             if (An(CanNgay, canchi_ngangtang))
                             {
                                 Kythan = Kythan + "Ấn(" + GetNguHanhDungHyKy(CanNgay, "Ấn") + "), ";
+                                Luanvuongsuy += " Có Ấn";
                             }
-                            Luanvuongsuy += " Có Ấn";
                             if (Kieu(CanNgay, canchi_ngangtang))
                             {
                                 Kythan = Kythan + "Kiêu(" + GetNguHanhDungHyKy(CanNgay, "Kiêu") + "), ";
+                                Luanvuongsuy += " Có Kiêu";
                             }
-                            Luanvuongsuy += " Có Kiêu";
                             Luanvuongsuy += " Nhật Chủ 'Cực Vượng'";
 
                             if (ThuongQuan(CanNgay, canchi_ngangtang))
@@ -519,23 +519,23 @@ namespace Luangiaitutru
                         if (Ty(CanNgay, canchi_ngangtang))
                         {
                             Kythan = "Tỷ(" + GetNguHanhDungHyKy(CanNgay, "Tỷ") + "), ";
+                            Luanvuongsuy += " Có Tỷ trợ thân";
                         }
-                        Luanvuongsuy += " Có Tỷ trợ thân";
                         if (Kiep(CanNgay, canchi_ngangtang))
                         {
                             Kythan = Kythan + "Kiếp(" + GetNguHanhDungHyKy(CanNgay, "Kiếp") + "), ";
+                            Luanvuongsuy += " Có Kiếp trợ thân";
                         }
-                        Luanvuongsuy += " Có Kiếp trợ thân";
                         if (An(CanNgay, canchi_ngangtang))
                         {
                             Kythan = Kythan + "Ấn(" + GetNguHanhDungHyKy(CanNgay, "Ấn") + "), ";
+                            Luanvuongsuy += " Có Ấn trợ thân";
                         }
-                        Luanvuongsuy += " Có Ấn trợ thân";
                         if (Kieu(CanNgay, canchi_ngangtang))
                         {
                             Kythan = Kythan + "Kiêu(" + GetNguHanhDungHyKy(CanNgay, "Kiêu") + "), ";
+                            Luanvuongsuy += " Có Kiêu trợ thân";
                         }
-                        Luanvuongsuy += " Có Kiêu trợ thân";
 
                         if (ThuongQuan(CanNgay, canchi_ngangtang))
                         {

@@ -94,54 +94,54 @@ namespace Luangiaitutru
                             // Kim, Bính–Tân needs Thuỷ, Đinh–Nhâm needs Mộc and Mậu–Quý needs Hoả.
                             // The five checks are independent ifs, not else-ifs. If more than one
                             // block matched, the last assignment would win.
-                            if (GetNguhanh(ChiThang) == "Thổ")
+                            if (GetNguhanh1(ChiThang) == "Thổ")
                             {
                                 if (CanChu == "Giáp" & CanKhach == "Kỷ")
                                 {
                                     // The sentence is built from the caller's own stem strings, so
                                     // the names appear in the order the caller passed them.
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thổ cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thổ cục. ";
                                 }
                                 if (CanChu == "Kỷ" & CanKhach == "Giáp")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thổ cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thổ cục. ";
                                 }
 
                             }
-                            if (GetNguhanh(ChiThang) == "Kim")
+                            if (GetNguhanh1(ChiThang) == "Kim")
                             {
                                 if (CanChu == "Ất" & CanKhach == "Canh")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Kim cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Kim cục. ";
                                 }
                                 if (CanChu == "Canh" & CanKhach == "Ất")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Kim cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Kim cục. ";
                                 }
                             }
-                            if (GetNguhanh(ChiThang) == "Thuỷ")
+                            if (GetNguhanh1(ChiThang) == "Thủy")
                             {
                                 if (CanChu == "Bính" & CanKhach == "Tân")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thuỷ cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thuỷ cục. ";
                                 }
                                 if (CanChu == "Tân" & CanKhach == "Bính")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thuỷ cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thuỷ cục. ";
                                 }
                             }
-                            if (GetNguhanh(ChiThang) == "Mộc")
+                            if (GetNguhanh1(ChiThang) == "Mộc")
                             {
                                 if (CanChu == "Đinh" & CanKhach == "Nhâm")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Mộc cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Mộc cục. ";
                                 }
                                 if (CanChu == "Nhâm" & CanKhach == "Đinh")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Mộc cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Mộc cục. ";
                                 }
                             }
-                            if (GetNguhanh(ChiThang) == "Hoả")
+                            if (GetNguhanh1(ChiThang) == "Hỏa")
                             {
                                 if (CanChu == "Mậu" & CanKhach == "Quý")
                                 {
@@ -159,52 +159,52 @@ namespace Luangiaitutru
                     case "ngaygio":
                         if (Quan(CanNgay, CanThang + " " + CanNam + " " + CanGio) == false | Sat(CanNgay, CanThang + " " + CanNam + " " + CanGio) == false)
                         {
-                            if (GetNguhanh(ChiThang) == "Thổ")
+                            if (GetNguhanh1(ChiThang) == "Thổ")
                             {
                                 if (CanChu == "Giáp" & CanKhach == "Kỷ")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thổ cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thổ cục. ";
                                 }
                                 if (CanChu == "Kỷ" & CanKhach == "Giáp")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thổ cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thổ cục. ";
                                 }
 
                             }
-                            if (GetNguhanh(ChiThang) == "Kim")
+                            if (GetNguhanh1(ChiThang) == "Kim")
                             {
                                 if (CanChu == "Ất" & CanKhach == "Canh")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Kim cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Kim cục. ";
                                 }
                                 if (CanChu == "Canh" & CanKhach == "Ất")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Kim cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Kim cục. ";
                                 }
                             }
-                            if (GetNguhanh(ChiThang) == "Thuỷ")
+                            if (GetNguhanh1(ChiThang) == "Thủy")
                             {
                                 if (CanChu == "Bính" & CanKhach == "Tân")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thuỷ cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thuỷ cục. ";
                                 }
                                 if (CanChu == "Tân" & CanKhach == "Bính")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thuỷ cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thuỷ cục. ";
                                 }
                             }
-                            if (GetNguhanh(ChiThang) == "Mộc")
+                            if (GetNguhanh1(ChiThang) == "Mộc")
                             {
                                 if (CanChu == "Đinh" & CanKhach == "Nhâm")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Mộc cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Mộc cục. ";
                                 }
                                 if (CanChu == "Nhâm" & CanKhach == "Đinh")
                                 {
-                                    Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Mộc cục. ";
+                                    Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Mộc cục. ";
                                 }
                             }
-                            if (GetNguhanh(ChiThang) == "Hoả")
+                            if (GetNguhanh1(ChiThang) == "Hỏa")
                             {
                                 if (CanChu == "Mậu" & CanKhach == "Quý")
                                 {
@@ -220,19 +220,19 @@ namespace Luangiaitutru
                     // Unlike the day-based cases, "thangnam" skips the Quan/Sat gate. Only the
                     // month element decides.
                     case "thangnam":
-                        if (GetNguhanh(ChiThang) == "Thổ")
+                        if (GetNguhanh1(ChiThang) == "Thổ")
                         {
                             if (CanChu == "Giáp" & CanKhach == "Kỷ")
                             {
-                                Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thổ cục. ";
+                                Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thổ cục. ";
                             }
                             if (CanChu == "Kỷ" & CanKhach == "Giáp")
                             {
-                                Nguhophoacuc = CanChu + " và " + CanKhach + "hợp hoá Thổ cục. ";
+                                Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thổ cục. ";
                             }
 
                         }
-                        if (GetNguhanh(ChiThang) == "Kim")
+                        if (GetNguhanh1(ChiThang) == "Kim")
                         {
                             if (CanChu == "Ất" & CanKhach == "Canh")
                             {
@@ -243,7 +243,7 @@ namespace Luangiaitutru
                                 Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Kim cục. ";
                             }
                         }
-                        if (GetNguhanh(ChiThang) == "Thuỷ")
+                        if (GetNguhanh1(ChiThang) == "Thủy")
                         {
                             if (CanChu == "Bính" & CanKhach == "Tân")
                             {
@@ -254,7 +254,7 @@ namespace Luangiaitutru
                                 Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thuỷ cục. ";
                             }
                         }
-                        if (GetNguhanh(ChiThang) == "Mộc")
+                        if (GetNguhanh1(ChiThang) == "Mộc")
                         {
                             if (CanChu == "Đinh" & CanKhach == "Nhâm")
                             {
@@ -265,7 +265,7 @@ namespace Luangiaitutru
                                 Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Mộc cục. ";
                             }
                         }
-                        if (GetNguhanh(ChiThang) == "Hoả")
+                        if (GetNguhanh1(ChiThang) == "Hỏa")
                         {
                             if (CanChu == "Mậu" & CanKhach == "Quý")
                             {
@@ -285,7 +285,7 @@ namespace Luangiaitutru
                         // The luck-pillar branch is recomputed inside each of the five conditions.
                         // If GetDaiVan depends on mutable state, all five must still see the same
                         // value.
-                        if (GetNguhanh(ChiThang) == "Thổ" | GetNguhanh(GetCanchiDaivan(GetDaiVan(canchithang,Sodaivan,Gioitinh),"chi")) == "Thổ")
+                        if (GetNguhanh1(ChiThang) == "Thổ" | GetNguhanh1(GetCanchiDaivan(GetDaiVan(canchithang,Sodaivan,Gioitinh),"chi")) == "Thổ")
                         {
                             if (CanChu == "Giáp" & CanKhach == "Kỷ")
                             {
@@ -297,7 +297,7 @@ namespace Luangiaitutru
                             }
 
                         }
-                        if (GetNguhanh(ChiThang) == "Kim" | GetNguhanh(GetCanchiDaivan(GetDaiVan(canchithang, Sodaivan, Gioitinh), "chi")) == "Kim")
+                        if (GetNguhanh1(ChiThang) == "Kim" | GetNguhanh1(GetCanchiDaivan(GetDaiVan(canchithang, Sodaivan, Gioitinh), "chi")) == "Kim")
                         {
                             if (CanChu == "Ất" & CanKhach == "Canh")
                             {
@@ -308,7 +308,7 @@ namespace Luangiaitutru
                                 Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Kim cục. ";
                             }
                         }
-                        if (GetNguhanh(ChiThang) == "Thuỷ" | GetNguhanh(GetCanchiDaivan(GetDaiVan(canchithang, Sodaivan, Gioitinh), "chi")) == "Thuỷ")
+                        if (GetNguhanh1(ChiThang) == "Thủy" | GetNguhanh1(GetCanchiDaivan(GetDaiVan(canchithang, Sodaivan, Gioitinh), "chi")) == "Thủy")
                         {
                             if (CanChu == "Bính" & CanKhach == "Tân")
                             {
@@ -319,7 +319,7 @@ namespace Luangiaitutru
                                 Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Thuỷ cục. ";
                             }
                         }
-                        if (GetNguhanh(ChiThang) == "Mộc" | GetNguhanh(GetCanchiDaivan(GetDaiVan(canchithang, Sodaivan, Gioitinh), "chi")) == "Mộc")
+                        if (GetNguhanh1(ChiThang) == "Mộc" | GetNguhanh1(GetCanchiDaivan(GetDaiVan(canchithang, Sodaivan, Gioitinh), "chi")) == "Mộc")
                         {
                             if (CanChu == "Đinh" & CanKhach == "Nhâm")
                             {
@@ -331,11 +331,12 @@ namespace Luangiaitutru
                             }
                         }
                         // Only this element block carries an else. Order matters: the else first
-                        // writes the "không hoá cục" sentence for any pair other than Mậu–Quý. The
+                        // writes the "không hoá cục" sentence for any pair other than Mậu–Quý that
+                        // no block above has transformed. The
                         // Quý–Mậu test below then overwrites it, so both orders of the pair still
                         // end up as "hoá Hoả cục". Moving the Quý–Mậu test above the if/else would
                         // let the else clobber it.
-                        if (GetNguhanh(ChiThang) == "Hoả" | GetNguhanh(GetCanchiDaivan(GetDaiVan(canchithang, Sodaivan, Gioitinh), "chi")) == "Hoả")
+                        if (GetNguhanh1(ChiThang) == "Hỏa" | GetNguhanh1(GetCanchiDaivan(GetDaiVan(canchithang, Sodaivan, Gioitinh), "chi")) == "Hỏa")
                         {
                             // Example: with a Hoả-month condition, Bính and Tân fail the first
                             // test and get "Bính và Tân hợp nhưng không hoá cục. ". The Quý–Mậu
@@ -344,7 +345,7 @@ namespace Luangiaitutru
                             {
                                 Nguhophoacuc = CanChu + " và " + CanKhach + " hợp hoá Hoả cục. ";
                             }
-                            else
+                            else if (Nguhophoacuc == "")
                             {
                                 Nguhophoacuc = CanChu + " và " + CanKhach + " hợp nhưng không hoá cục. ";
                             }

@@ -323,12 +323,12 @@ namespace Luangiaitutru
                 string[] CanTangNamthang = CanTang(ChiNam).Replace(",", "").Split();
                 foreach (string ctr in CanTangNamthang)
                 {
-                    Thansat += ThienAt(ctr, ChiThang);
+                    Thansat += ThienAt(ctr, ChiNam);
                     Thansat += ThienDuc(ChiThang, ctr);
                     Thansat += NguyetDuc(ChiThang, ctr);
                     Thansat += DucTu(ChiThang, ctr, CanTatcaTu);
                     Thansat += VanxuongThaicuc(ctr, ChiNam);
-                    Thansat += TuQuan(ctr, CanThang + " " + ChiThang);
+                    Thansat += TuQuan(ctr, CanNam + " " + ChiNam);
                 }
                 //Với Cantang trong Can ngày
                 string[] CanTangNamngay = CanTang(ChiNgay).Replace(",", "").Split();
@@ -544,7 +544,7 @@ namespace Luangiaitutru
                 {
                     Thansat += ThienDuc(ChiThang, ctr);
                     Thansat += NguyetDuc(ChiThang, ctr);
-                    Thansat += DucTu(ChiThang, ctr, Thansat);
+                    Thansat += DucTu(ChiThang, ctr, CanTatcaTu);
                 }
                 // Với CAN Tàng Trong Can Ngày
                 string[] CanTangNgay = CanTang(ChiNgay).Replace(",", "").Split();
@@ -974,12 +974,17 @@ namespace Luangiaitutru
         }
 
         /// <summary>
-        /// Only the six day pillars with a Giáp stem are listed, and each one marks two empty
-        /// branches. Every other day pillar returns "".
+        /// Each ten-day cycle, listed by its Giáp day pillar, marks two empty branches. A day
+        /// pillar is first taken back to the Giáp day that begins its cycle: its branch steps back
+        /// as many places as its stem lies after Giáp.
         /// </summary>
         public string KhongVong(string CanChingay, string Chi)
         {
             string vtKhongvong = "";
+            string[] can = { "Giáp", "Ất", "Bính", "Đinh", "Mậu", "Kỷ", "Canh", "Tân", "Nhâm", "Quý" };
+            string[] chi = { "Tý", "Sửu", "Dần", "Mão", "Thìn", "Tỵ", "Ngọ", "Mùi", "Thân", "Dậu", "Tuất", "Hợi" };
+            string[] canchi = CanChingay.Split();
+            CanChingay = "Giáp " + chi[(Array.IndexOf(chi, canchi[1]) - Array.IndexOf(can, canchi[0]) + 12) % 12];
             switch (CanChingay)
             {
                 case "Giáp Tý":
@@ -1025,7 +1030,7 @@ namespace Luangiaitutru
         }
 
         /// <summary>
-        /// Each stem maps to one branch. Bính and Mậu share Ngọ, and Ất and Kỷ share Dần. At most
+        /// Each stem maps to one branch. Bính and Mậu share Ngọ, and Đinh and Kỷ share Tỵ. At most
         /// one test can match, so the order of the if statements does not change the result.
         /// </summary>
         public string KinhDuong(string Canngay, string Chi)
@@ -1051,11 +1056,11 @@ namespace Luangiaitutru
                 {
                     vtKinhduong = "K.Dương, ";
                 }
-                if (Canngay == "Ất" | Canngay == "Kỷ" && Chi == "Dần")
+                if (Canngay == "Ất" && Chi == "Dần")
                 {
                     vtKinhduong = "K.Dương, ";
                 }
-                if (Canngay == "Đinh" && Chi == "Tỵ")
+                if (Canngay == "Đinh" | Canngay == "Kỷ" && Chi == "Tỵ")
                 {
                     vtKinhduong = "K.Dương, ";
                 }

@@ -133,10 +133,8 @@ namespace Luangiaitutru
                                     if (Diemtai >= 6)
                                     {
                                         if (An(CanNgay, danhsachCan)) s = "Đắc 'Chánh-Tài-Cách'(Thân Nhược Tài Cường có Ấn hộ thân)";
-                                        // Tỷ/Kiếp support is tested after Ấn. Because every path
-                                        // of this if/else assigns s, its verdict is the one
-                                        // returned.
-                                        if (Ty(CanNgay, danhsachCan) || Kiep(CanNgay, danhsachCan))
+                                        // Tỷ/Kiếp support is tested only when Ấn is absent.
+                                        else if (Ty(CanNgay, danhsachCan) || Kiep(CanNgay, danhsachCan))
                                         {
                                             s = "Đắc 'Chánh-Tài-Cách'(Thân Nhược Tài Cường có Tỷ-Kiếp hộ thân)";
                                         }
@@ -186,7 +184,7 @@ namespace Luangiaitutru
                                     if (Diemtai >= 6)
                                     {
                                         if (An(CanNgay, danhsachCan)) s = "Đắc 'Phiến-Tài-Cách'(Thân Nhược Tài Cường có Ấn hộ thân)";
-                                        if (Ty(CanNgay, danhsachCan) || Kiep(CanNgay, danhsachCan))
+                                        else if (Ty(CanNgay, danhsachCan) || Kiep(CanNgay, danhsachCan))
                                         {
                                             s = "Đắc 'Phiến-Tài-Cách'(Thân Nhược Tài Cường có Tỷ-Kiếp hộ thân)";
                                         }
@@ -409,6 +407,12 @@ namespace Luangiaitutru
                                                     LuanDungthan = " Thân Vượng, nên lấy Thực, Thương làm dụng thần. Kỵ thần là Ấn, Tỷ. Gặp Đại vận/Lưu niên Hợp đi Hình-Xung thì sẽ chuyển thành 'Đắc cách'.";
                                                 }
                                             }
+                                            else
+                                            {
+                                                s = "Thất cách 'Chánh-Quan-Cách'(Bị Hình-Xung phá cách).";
+                                                Dungthan = "Thực"; Kythan = "Tỷ, Ấn";
+                                                LuanDungthan = " Thân Vượng, nên lấy Thực, Thương làm dụng thần. Kỵ thần là Ấn, Tỷ. Gặp Đại vận/Lưu niên Hợp đi Hình-Xung thì sẽ chuyển thành 'Đắc cách'.";
+                                            }
                                         }
                                         else
                                         {
@@ -468,17 +472,23 @@ namespace Luangiaitutru
                                                 }
                                                 else
                                                 {
-                                                    s = "Thất cách 'Chánh-Quan-Cách'(Quan-Sat hỗn tạp).";
+                                                    s = "Thất cách 'Chánh-Quan-Cách'(Hình-Xung phá Cách).";
                                                     Dungthan = "Ấn"; Kythan = "Quan, Sát";
-                                                    LuanDungthan = " Thân Nhược Quan, Sát nhiều nên lấy Ấn tinh làm Dụng thần. Kỵ thần là Quan, Sát";
+                                                    LuanDungthan = " Thân Nhược Quan-Sát nhiều lại gặp Hình-Xung, nên lấy Ấn tinh làm Dụng thần. Kỵ thần là Quan, Sát";
                                                 }
+                                            }
+                                            else
+                                            {
+                                                s = "Thất cách 'Chánh-Quan-Cách'(Hình-Xung phá Cách).";
+                                                Dungthan = "Ấn"; Kythan = "Quan, Sát";
+                                                LuanDungthan = " Thân Nhược Quan-Sát nhiều lại gặp Hình-Xung, nên lấy Ấn tinh làm Dụng thần. Kỵ thần là Quan, Sát";
                                             }
                                         }
                                         else
                                         {
-                                            s = "Thất cách 'Chánh-Quan-Cách'(Hình-Xung phá Cách).";
+                                            s = "Thất cách 'Chánh-Quan-Cách'(Quan-Sat hỗn tạp).";
                                             Dungthan = "Ấn"; Kythan = "Quan, Sát";
-                                            LuanDungthan = " Thân Nhược Quan-Sát nhiều lại gặp Hình-Xung, nên lấy Ấn tinh làm Dụng thần. Kỵ thần là Quan, Sát";
+                                            LuanDungthan = " Thân Nhược Quan, Sát nhiều nên lấy Ấn tinh làm Dụng thần. Kỵ thần là Quan, Sát";
                                         }
                                     }
                                 }
@@ -534,33 +544,32 @@ namespace Luangiaitutru
                                             LuanDungthan = " Thân Cường, Tài nhược có Thực-Thương sinh Tài, nên lấy Thực-Thương làm Dụng thần. Kỵ thần là Ấn, Tỷ";
                                         }
                                     }
-                                    // The checks that follow run in sequence, and each overwrites
-                                    // the earlier values. Any clash gives the final s. Otherwise
-                                    // it comes from a punishment, then from Tỷ/Kiếp. The last
-                                    // assignment of Dungthan, Kythan and LuanDungthan below always
-                                    // wins.
+                                    // The checks that follow run in sequence, and each one that
+                                    // holds overwrites the earlier values. Any clash gives the final
+                                    // s, Dungthan, Kythan and LuanDungthan. Otherwise they come from
+                                    // a punishment, then from Tỷ/Kiếp.
                                     if (Ty(CanNgay, danhsachCan) | Kiep(CanNgay, danhsachCan))
                                     {
                                         s = "Thất cách '" + GetCachCuc(ChiThang, CanNgay) + "'(Thân Cường, Tài nhược có nhiều Tỷ-Kiếp)";
+                                        Dungthan = "Thực, Thương"; Kythan = "Tỷ, Kiếp";
+                                        LuanDungthan = " Thân Cường, Tài nhược có nhiều Tỷ-Kiếp, nên lấy Thực-Thương làm Dụng thần để sinh Tài. Kỵ thần là Tỷ, Kiếp";
                                     }
-                                    Dungthan = "Thực, Thương"; Kythan = "Tỷ, Kiếp";
-                                    LuanDungthan = " Thân Cường, Tài nhược có nhiều Tỷ-Kiếp, nên lấy Thực-Thương làm Dụng thần để sinh Tài. Kỵ thần là Tỷ, Kiếp";
                                     // All three operands are identical. This is true exactly when
                                     // at least one punishment is found.
                                     if (GetDiachiTamhinh(danhsachChi) != "" | GetDiachiTamhinh(danhsachChi) != "" | GetDiachiTamhinh(danhsachChi) != "")
                                     {
                                         s = "Thất cách '" + GetCachCuc(ChiThang, CanNgay) + "'(gặp Tam hình)=>Gặp Đại vận/Lưu niên Hợp/Xung Tam hình thì Đắc Cách";
+                                        Dungthan = "Thực, Thương"; Kythan = "Ấn, Tỷ";
+                                        LuanDungthan = " Thân Cường, Tài nhược lại gặp Tam Hình, nên lấy Thực-Thương làm Dụng thần. Kỵ thần là Ấn, Tỷ=>Gặp Đại vận/Lưu niên Hợp/Xung Tam hình thì Đắc Cách";
                                     }
-                                    Dungthan = "Thực, Thương"; Kythan = "Ấn, Tỷ";
-                                    LuanDungthan = " Thân Cường, Tài nhược lại gặp Tam Hình, nên lấy Thực-Thương làm Dụng thần. Kỵ thần là Ấn, Tỷ=>Gặp Đại vận/Lưu niên Hợp/Xung Tam hình thì Đắc Cách";
 
                                     // True exactly when at least one six-clash is found.
                                     if (GetDiachilucXung(danhsachChi) != "" | GetDiachilucXung(danhsachChi) != "" | GetDiachilucXung(danhsachChi) != "")
                                     {
                                         s = "Thất cách '" + GetCachCuc(ChiThang, CanNgay) + "'(Gặp xung)=>Gặp Đại vận/Lưu niên giải Xung thì Đắc Cách";
+                                        Dungthan = "Thực, Thương"; Kythan = "Ấn, Tỷ";
+                                        LuanDungthan = " Thân Cường, Tài nhược lại gặp Xung, nên lấy Thực-Thương làm Dụng thần. Kỵ thần là Ấn, Tỷ=>Gặp Đại vận/Lưu niên phá Xung thì Đắc Cách";
                                     }
-                                    Dungthan = "Thực, Thương"; Kythan = "Ấn, Tỷ";
-                                    LuanDungthan = " Thân Cường, Tài nhược lại gặp Xung, nên lấy Thực-Thương làm Dụng thần. Kỵ thần là Ấn, Tỷ=>Gặp Đại vận/Lưu niên phá Xung thì Đắc Cách";
 
                                 }
                                 break;
@@ -724,7 +733,8 @@ namespace Luangiaitutru
             string s = "";
             try
             {
-                // Contains works on substrings of the joined list, not on separate tokens.
+                // Contains works on substrings of the joined list, not on separate tokens. A
+                // self-punishment needs its branch twice, so those four count whole tokens.
                 if (DanhsachChi.Contains("Tý") && DanhsachChi.Contains("Mão")) { s = "Tý hình Mão"; }
                 if (DanhsachChi.Contains("Dần") && DanhsachChi.Contains("Tỵ")) { s = "Dần hình Tỵ"; }
                 if (DanhsachChi.Contains("Tỵ") && DanhsachChi.Contains("Thân")) { s = "Tỵ hình Thân"; }
@@ -732,10 +742,10 @@ namespace Luangiaitutru
                 if (DanhsachChi.Contains("Sửu") && DanhsachChi.Contains("Tuất")) { s = "Sửu hình Tuất"; }
                 if (DanhsachChi.Contains("Tuất") && DanhsachChi.Contains("Mùi")) { s = "Tuất hình Mùi"; }
                 if (DanhsachChi.Contains("Mùi") && DanhsachChi.Contains("Sửu")) { s = "Mùi hình Sửu"; }
-                if (DanhsachChi.Contains("Thìn") && DanhsachChi.Contains("Thìn")) { s = "Thìn hình Thìn"; }
-                if (DanhsachChi.Contains("Dậu") && DanhsachChi.Contains("Dậu")) { s = "Dậu hình Dậu"; }
-                if (DanhsachChi.Contains("Ngọ") && DanhsachChi.Contains("Ngọ")) { s = "Ngọ hình Ngọ"; }
-                if (DanhsachChi.Contains("Hợi") && DanhsachChi.Contains("Hợi")) { s = "Hợi hình Hợi"; }
+                if (DanhsachChi.Split().Count(c => c == "Thìn") > 1) { s = "Thìn hình Thìn"; }
+                if (DanhsachChi.Split().Count(c => c == "Dậu") > 1) { s = "Dậu hình Dậu"; }
+                if (DanhsachChi.Split().Count(c => c == "Ngọ") > 1) { s = "Ngọ hình Ngọ"; }
+                if (DanhsachChi.Split().Count(c => c == "Hợi") > 1) { s = "Hợi hình Hợi"; }
             }
             catch (Exception ex)
             {

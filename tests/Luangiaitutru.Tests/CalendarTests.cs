@@ -43,6 +43,14 @@ namespace Luangiaitutru.Tests
         }
 
         [Fact]
+        public void WeekdayCodeMovesOnEachDay()
+        {
+            // 4/1/2026 is a Sunday (code 1), 5/1/2026 a Monday (code 2).
+            Assert.Equal(4, cld.Getday(4, 1, 2026, 1));
+            Assert.Equal(5, cld.Getday(5, 1, 2026, 2));
+        }
+
+        [Fact]
         public void HeaderHourPillarTakesNextDayAt23()
         {
             var host = JobTests.Start();
