@@ -75,7 +75,7 @@ namespace Luangiaitutru
             // year, which is why month and year both subtract or add INT(m / 10).
             month = m + 3 - 12 * INT(m / 10.0);
             year = b * 100 + d - 4800 + INT(m / 10.0);
-            int[] Arr = new int[] { Convert.ToInt32(day), Convert.ToInt32(month), Convert.ToInt32(year) }; return Arr;
+            return new int[] { Convert.ToInt32(day), Convert.ToInt32(month), Convert.ToInt32(year) };
         }
         /// <summary>
         /// Julian day at a local clock time: the day number stands for the whole date, and the
@@ -106,7 +106,7 @@ namespace Luangiaitutru
         /// </summary>
         public double NewMoon(long k)
         {
-            double T, T2, T3, dr, Jd1, M, Mpr, F, C1, deltat, JdNew; T = k / 1236.85;
+            double T, T2, T3, dr, Jd1, M, Mpr, F, C1, deltat; T = k / 1236.85;
             T2 = T * T; T3 = T2 * T; dr = System.Math.PI / 180;
             // Mean new moon: 29.53058868 is the mean synodic month in days.
             Jd1 = 2415020.75933 + 29.53058868 * k + 0.0001178 * T2 - 0.000000155 * T3;
@@ -134,7 +134,7 @@ namespace Luangiaitutru
             {
                 deltat = -0.000278 + 0.000265 * T + 0.000262 * T2;
             }
-            JdNew = Jd1 + C1 - deltat; return JdNew;
+            return Jd1 + C1 - deltat;
         }
         // Trả lại giá trị dương
         public double SunLongitude(double jdn)
@@ -226,7 +226,7 @@ namespace Luangiaitutru
             // diff is the number of whole months from a11. Dividing by 29, not 29.53, lets a month
             // that started up to half a day early still count. Month 11 plus diff gives the month
             // before any leap adjustment.
-            lunarDay = dayNumber - monthStart + 1; long diff = INT((monthStart - a11) / 29.0); lunarLeap = 0; long lunarMonth = (long)diff + 11;
+            lunarDay = dayNumber - monthStart + 1; long diff = INT((monthStart - a11) / 29.0); lunarLeap = 0; long lunarMonth = diff + 11;
             // More than 365 days between two month-11 starts means 13 lunations, so one of them is
             // a leap month.
             if (b11 - a11 > 365)
@@ -248,7 +248,7 @@ namespace Luangiaitutru
             if (lunarLeap == 1)
             {
                 LichAmString = LichAmString + " (" + lunarMonth.ToString() + " N)";
-            } string ReturnString = LichAmString; return ReturnString;
+            } return LichAmString;
         }
         /// <summary>
         /// Same as Solar2Lunar but returns { lunarYear, lunarMonth, lunarDay } as numbers. The leap
@@ -268,7 +268,7 @@ namespace Luangiaitutru
             {
                 lunarYear = yy + 1; b11 = getLunarMonth11(yy + 1, timeZone);
             }
-            lunarDay = dayNumber - monthStart + 1; long diff = INT((monthStart - a11) / 29.0); lunarLeap = 0; long lunarMonth = (long)diff + 11;
+            lunarDay = dayNumber - monthStart + 1; long diff = INT((monthStart - a11) / 29.0); lunarLeap = 0; long lunarMonth = diff + 11;
             if (b11 - a11 > 365)
             {
                 leap = getLeapMonthOffset(a11, timeZone);
@@ -280,8 +280,7 @@ namespace Luangiaitutru
             }
             if (lunarMonth > 12) { lunarMonth -= 12; }
             if (lunarMonth >= 11 & diff < 4) { lunarYear -= 1; }
-            int[] Arr = new int[] { Convert.ToInt32(lunarYear), Convert.ToInt32(lunarMonth), Convert.ToInt32(lunarDay) };
-            return Arr;
+            return new int[] { Convert.ToInt32(lunarYear), Convert.ToInt32(lunarMonth), Convert.ToInt32(lunarDay) };
         }
         /// <summary>
         /// Lunar date to solar date. It returns { day, month, year } from jdToDate. When lunarLeap
@@ -318,14 +317,14 @@ namespace Luangiaitutru
                     leapMonth += 12;
                 } if (lunarLeap != 0 & lunarMonth != leapMonth)
                 {
-                    int[] arr1 = new int[4]; return arr1;
+                    return new int[4];
                 }
                 else if (lunarLeap != 0 | off >= leapOff)
                 {
                     off += 1;
                 }
             }
-            monthStart = getNewMoonDay(k + off, timeZone); int[] arr2 = jdToDate(monthStart + lunarDay - 1); return arr2;
+            monthStart = getNewMoonDay(k + off, timeZone); return jdToDate(monthStart + lunarDay - 1);
         }
 
         /// <summary>
@@ -346,7 +345,7 @@ namespace Luangiaitutru
                 lunarYear = yy + 1; b11 = getLunarMonth11(yy + 1, timeZone);
             }
             long diff = INT((monthStart - a11) / 29.0);
-            lunarLeap = 0; long lunarMonth = (long)diff + 11;
+            lunarLeap = 0; long lunarMonth = diff + 11;
             if (b11 - a11 > 365)
             {
                 leap = getLeapMonthOffset(a11, timeZone);
@@ -378,7 +377,7 @@ namespace Luangiaitutru
             {
                 lunarYear = yy + 1; b11 = getLunarMonth11(yy + 1, timeZone);
             }
-            lunarDay = dayNumber - monthStart + 1; long diff = INT((monthStart - a11) / 29.0); lunarLeap = 0; long lunarMonth = (long)diff + 11;
+            lunarDay = dayNumber - monthStart + 1; long diff = INT((monthStart - a11) / 29.0); lunarLeap = 0; long lunarMonth = diff + 11;
             if (b11 - a11 > 365)
             {
                 leap = getLeapMonthOffset(a11, timeZone);
@@ -408,7 +407,7 @@ namespace Luangiaitutru
             {
                 lunarYear = yy + 1; b11 = getLunarMonth11(yy + 1, timeZone);
             }
-            lunarDay = Convert.ToInt32(dayNumber - monthStart + 1); long diff = INT((monthStart - a11) / 29.0); lunarLeap = 0; long lunarMonth = (long)diff + 11;
+            lunarDay = Convert.ToInt32(dayNumber - monthStart + 1); long diff = INT((monthStart - a11) / 29.0); lunarLeap = 0; long lunarMonth = diff + 11;
             if (b11 - a11 > 365)
             {
                 leap = getLeapMonthOffset(a11, timeZone);
@@ -817,10 +816,10 @@ namespace Luangiaitutru
         /// </summary>
         public DateTime Getngaygiaolenh(int mm, int yy, int timeZone = 7)
         {
-            int d = 1;
-            int d1 = 1;
-            int d2 = 1;
-            int d3 = 1;
+            int ngay = 1;
+            int gio = 1;
+            int phut = 1;
+            int giay = 1;
             try
             {
                 // The February length here follows only yy % 4.
@@ -828,11 +827,9 @@ namespace Luangiaitutru
                 {
                     for (int i = 1; i <= 29; i++)
                     {
-                        bool flag;
-                        flag = Getstarttk(i, mm, yy, 23, 59, 59, timeZone);
-                        if (flag == true)
+                        if (Getstarttk(i, mm, yy, 23, 59, 59, timeZone))
                         {
-                            d = i; break;
+                            ngay = i; break;
                         }
                     }
                 }
@@ -840,11 +837,9 @@ namespace Luangiaitutru
                 {
                     for (int i = 1; i <= 28; i++)
                     {
-                        bool flag;
-                        flag = Getstarttk(i, mm, yy, 23, 59, 59, timeZone);
-                        if (flag == true)
+                        if (Getstarttk(i, mm, yy, 23, 59, 59, timeZone))
                         {
-                            d = i; break;
+                            ngay = i; break;
                         }
                     }
                 }
@@ -852,41 +847,33 @@ namespace Luangiaitutru
                 {
                     for (int i = 1; i <= 31; i++)
                     {
-                        bool flag;
-                        flag = Getstarttk(i, mm, yy, 23, 59, 59, timeZone);
-                        if (flag == true)
+                        if (Getstarttk(i, mm, yy, 23, 59, 59, timeZone))
                         {
-                            d = i; break;
+                            ngay = i; break;
                         }
                     }
                 }
                 for (int j = 0; j < 24; j++)
                 {
-                    bool flag;
-                    flag = Getstarttk(d, mm, yy, j, 59, 59, timeZone);
-                    if (flag == true)
-                    { d1 = j; break; }
+                    if (Getstarttk(ngay, mm, yy, j, 59, 59, timeZone))
+                    { gio = j; break; }
                 }
 
                 for (int k = 0; k < 60; k++)
                 {
-                    bool flag;
-                    flag = Getstarttk(d, mm, yy, d1, k, 59, timeZone);
-                    if (flag == true)
-                    { d2 = k; break; }
+                    if (Getstarttk(ngay, mm, yy, gio, k, 59, timeZone))
+                    { phut = k; break; }
                 }
                 for (int k1 = 0; k1 < 60; k1++)
                 {
-                    bool flag;
-                    flag = Getstarttk(d, mm, yy, d1, d2, k1, timeZone);
-                    if (flag == true)
-                    { d3 = k1; break; }
+                    if (Getstarttk(ngay, mm, yy, gio, phut, k1, timeZone))
+                    { giay = k1; break; }
                 }
                 // When no day, hour or minute qualifies, the value stays at 1. If the DateTime
                 // constructor throws, the catch returns day 1 with the same time.
-                DateTime ngaygiaolenh = new DateTime(yy, mm, d, d1, d2, d3); return ngaygiaolenh;
+                return new DateTime(yy, mm, ngay, gio, phut, giay);
             }
-            catch (Exception ex) { DateTime ngaygiaolenh = new DateTime(yy, mm, 1, d1, d2, d3); return ngaygiaolenh; }
+            catch (Exception ex) { return new DateTime(yy, mm, 1, gio, phut, giay); }
         }
 
         /// <summary>
@@ -895,39 +882,30 @@ namespace Luangiaitutru
         /// </summary>
         public DateTime Getgiogiaolenh(int dd, int mm, int yy, int timeZone = 7)
         {
-            int d = 1;
-            int d1 = 1;
-            int d2 = 1;
+            int gio = 1;
+            int phut = 1;
+            int giay = 1;
             for (int i = 1; i <= 31; i++)
             {
-                bool flag;
-                flag = Getstarttk(i, mm, yy, 23, 59, 59, timeZone);
-                if (flag == true)
+                if (Getstarttk(i, mm, yy, 23, 59, 59, timeZone))
                 { dd = i; break; }
             }
             for (int j = 0; j < 24; j++)
             {
-                bool flag;
-                flag = Getstarttk(dd, mm, yy, j, 59, 59, timeZone);
-                if (flag == true)
-                { d = j; break; }
+                if (Getstarttk(dd, mm, yy, j, 59, 59, timeZone))
+                { gio = j; break; }
             }
-            for (int i12 = 0; i12 < 60; i12++)
+            for (int k = 0; k < 60; k++)
             {
-                bool flag;
-                flag = Getstarttk(dd, mm, yy, d, i12, 59, timeZone);
-                if (flag == true)
-                { d1 = i12; break; }
+                if (Getstarttk(dd, mm, yy, gio, k, 59, timeZone))
+                { phut = k; break; }
             }
-            for (int i121 = 0; i121 < 60; i121++)
+            for (int k1 = 0; k1 < 60; k1++)
             {
-                bool flag;
-                flag = Getstarttk(dd, mm, yy, d, d1, i121, timeZone);
-                if (flag == true)
-                { d2 = i121; break; }
+                if (Getstarttk(dd, mm, yy, gio, phut, k1, timeZone))
+                { giay = k1; break; }
             }
-            DateTime ngaygiaolenh = new DateTime(yy, mm, dd, d, d1, d2);
-            return ngaygiaolenh;
+            return new DateTime(yy, mm, dd, gio, phut, giay);
         }
         //Phương pháp lấy tháng âm lịch dựa vào tiết khí từ bài báo khoa học Tạp chí Toán BPJuly.1989.
         public int Getsothangtk(int dd, int mm, int yy, int h = 22, int mn = 59, int timeZone = 7)
@@ -1255,7 +1233,7 @@ namespace Luangiaitutru
         /// Fills Gio, Ngay, Thang and Nams from the lunar-month based Getcanchi, not from solar
         /// terms. The arguments are in y, m, d order.
         /// </summary>
-        public void doiduonglíchsangamlich(int y, int m, int d, int h = 23, int timeZone = 7)
+        public void doiduonglichsangamlich(int y, int m, int d, int h = 23, int timeZone = 7)
         {
 
             Gio = Getcanchi(d, m, y, h, timeZone, "gio");
