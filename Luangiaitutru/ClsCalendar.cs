@@ -758,9 +758,7 @@ namespace Luangiaitutru
             { j = 22; }
             if (t >= 345 & t < 360)
             { j = 23; tk = true; }
-            string tk1;
-            tk1 = tietkhi[j].ToString();
-            return tk1;
+            return tietkhi[j];
         }
 
         /// <summary>
@@ -1086,7 +1084,7 @@ namespace Luangiaitutru
                 if (x >= 10) { x = x - 10; }
                 int x1 = ((thangAm + 1) % 12) + 3;
                 if (x1 >= 12) { x1 = (x1 - 12); }
-                Thainguyen = Can[(x)].ToString() + " " + Chi[(x1)].ToString();
+                Thainguyen = Can[x] + " " + Chi[x1];
             }
             catch (Exception ex) { }
                 return "Lịch tiết khí =>Giờ: " + Gio + ", Ngày: " + Ngay + ", Tháng: " + Thang + ", Năm: " + Nams + ". Tiết: " + tk;

@@ -142,8 +142,7 @@ namespace Luangiaitutru
             Sothangdaivan = TimeVN.Month;
             Sonamdaivan = TimeVN.Year;
             Songaydaivan = TimeVN.Day;
-            string Daivan = Songaydaivan.ToString() + "/" + Sothangdaivan.ToString() + "/" + Sonamdaivan.ToString();
-            return Daivan;
+            return Songaydaivan.ToString() + "/" + Sothangdaivan.ToString() + "/" + Sonamdaivan.ToString();
         }
 
         /// <summary>
@@ -180,7 +179,7 @@ namespace Luangiaitutru
                         {
                             Sothutucmacanchidaivan = Sothutucmacanchidaivan - 60;
                         }
-                        Kiemtra = mangCanChi[Sothutucmacanchidaivan].ToString();
+                        Kiemtra = mangCanChi[Sothutucmacanchidaivan];
                         break;
                     case "Đinh":
                     case "Tân":
@@ -200,7 +199,7 @@ namespace Luangiaitutru
                         {
                             Sothutucmacanchidaivan = Sothutucmacanchidaivan + 60;
                         }
-                        Kiemtra = mangCanChi[Sothutucmacanchidaivan].ToString();
+                        Kiemtra = mangCanChi[Sothutucmacanchidaivan];
 
                         break;
                     default:
@@ -221,7 +220,7 @@ namespace Luangiaitutru
                         {
                             Sothutucmacanchidaivan = Sothutucmacanchidaivan - 60;
                         }
-                        Kiemtra = mangCanChi[Sothutucmacanchidaivan].ToString();
+                        Kiemtra = mangCanChi[Sothutucmacanchidaivan];
                         break;
                     case "Giáp":
                     case "Bính":
@@ -237,7 +236,7 @@ namespace Luangiaitutru
                         {
                             Sothutucmacanchidaivan = Sothutucmacanchidaivan + 60;
                         }
-                        Kiemtra = mangCanChi[Sothutucmacanchidaivan].ToString();
+                        Kiemtra = mangCanChi[Sothutucmacanchidaivan];
 
                         break;
                     default:
@@ -579,8 +578,7 @@ namespace Luangiaitutru
         /// </summary>
         public string Hungthan(string Chi, string gioitinh)
         {
-            string Hungthan = KinhDuong(CanNgay, Chi) + KiepSat(ChiNam, Chi) + KiepSat(ChiNgay, Chi) + TaiSat(ChiNam, Chi) + VongThan(ChiNam, Chi) + VongThan(ChiNgay, Chi) + NguyenThan(ChiNam, Chi, gioitinh) + CauGiao(ChiNam, Chi, gioitinh) + KhongVong(CanNgay + " " + ChiNgay, Chi) + ThienLaDiaVong(ChiNam, Chi) + ThienLaDiaVong(ChiNgay, Chi) + HamTri(ChiNgay, Chi) + HongDiem(CanNgay, Chi) + HongDiem(CanNam, Chi) + HongLoan(ChiNgay, Chi) + HongLoan(ChiNam, Chi);
-            return Hungthan;
+            return KinhDuong(CanNgay, Chi) + KiepSat(ChiNam, Chi) + KiepSat(ChiNgay, Chi) + TaiSat(ChiNam, Chi) + VongThan(ChiNam, Chi) + VongThan(ChiNgay, Chi) + NguyenThan(ChiNam, Chi, gioitinh) + CauGiao(ChiNam, Chi, gioitinh) + KhongVong(CanNgay + " " + ChiNgay, Chi) + ThienLaDiaVong(ChiNam, Chi) + ThienLaDiaVong(ChiNgay, Chi) + HamTri(ChiNgay, Chi) + HongDiem(CanNgay, Chi) + HongDiem(CanNam, Chi) + HongLoan(ChiNgay, Chi) + HongLoan(ChiNam, Chi);
         }
 
         /// <summary>
