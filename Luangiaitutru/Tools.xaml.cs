@@ -66,20 +66,20 @@ namespace Luangiaitutru
             tk.Text = cld.GetTietkhi(dd, MM, yyyy, kk, ss, i, 7);
         }
 
-        void tk1(int dd, int MM, int yyyy, int HH = 23, int mn = 59)
+        void ShowTietkhi(int dd, int MM, int yyyy, int HH = 23, int mn = 59)
         {
-            int kk = 0;
+            int giay = 0;
             // Scans seconds 0 to 59 at the chosen hour and minute and keeps the first one
-            // Getstarttk accepts; if none matches, kk stays 0.
+            // Getstarttk accepts; if none matches, giay stays 0.
             for (int k = 0; k < 60; k++)
             {
                 if (cld.Getstarttk(dd, MM, yyyy, HH, mn, k, 7) == true)
                 {
-                    kk= k;
+                    giay= k;
                     break;
                 }
             }
-            tk.Text = cld.GetTietkhi(dd, MM,yyyy, HH, mn, kk, 7);
+            tk.Text = cld.GetTietkhi(dd, MM,yyyy, HH, mn, giay, 7);
         }
 
         protected override void OnAppearing()
@@ -91,19 +91,15 @@ namespace Luangiaitutru
             if (dl.IsChecked == true)
             {
                 int[] a1 = cld.SolarLunar(dateDL.Date.Day, dateDL.Date.Month, dateDL.Date.Year);
-                // SolarLunar returns day, month, year in that order, so the DateTime constructor
-                // takes a1[0] as the year only if the array holds year first; this line and
-                // Lunar2Solar below index in opposite orders.
-                DateTime dLL = new DateTime(a1[0], a1[1], a1[2]);
-                dateAL.Date = new DateTime(dLL.Date.Year, dLL.Date.Month, dLL.Date.Day);
-                tk1(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
+                // SolarLunar returns year, month, day, while Lunar2Solar below returns day, month,
+                // year, so the two index their arrays in opposite orders.
+                dateAL.Date = new DateTime(a1[0], a1[1], a1[2]);
+                ShowTietkhi(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
             }
             Total.Text = "";
-            DateTime dt1 = dateDL3.Date;
             // Counts whole days from dateDL2 to dateDL3; the count is negative when the end date
             // is earlier.
-            TimeSpan a3 = dt1.Subtract(dateDL2.Date);
-            Total.Text = "Số ngày: " + a3.Days;
+            Total.Text = "Số ngày: " + dateDL3.Date.Subtract(dateDL2.Date).Days;
             
         }
         /// <summary>
@@ -115,44 +111,40 @@ namespace Luangiaitutru
             if (dl.IsChecked == true)
             {
                 int[] a1 = cld.SolarLunar(dateDL.Date.Day, dateDL.Date.Month, dateDL.Date.Year);
-                DateTime dLL = new DateTime(a1[0], a1[1], a1[2]);
-                dateAL.Date = new DateTime(dLL.Date.Year, dLL.Date.Month, dLL.Date.Day);
+                dateAL.Date = new DateTime(a1[0], a1[1], a1[2]);
             }
-            tk1(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
+            ShowTietkhi(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
         }
 
-        void OnDateSelected1(object sender, DateChangedEventArgs args)
+        void OnLunarDateSelected(object sender, DateChangedEventArgs args)
         {
             if(al.IsChecked==true)
             {
                 int[] solar = cld.Lunar2Solar(dateAL.Date.Day, dateAL.Date.Month, dateAL.Date.Year);
                 // Lunar2Solar's array is read here as day, month, year: solar[2] is the year and
                 // solar[0] the day.
-                DateTime dd = new DateTime(solar[2], solar[1], solar[0]);
-                dateDL.Date = new DateTime(dd.Date.Year, dd.Date.Month, dd.Date.Day);
+                dateDL.Date = new DateTime(solar[2], solar[1], solar[0]);
             }
         }
-        void OnDateSelected2(object sender, DateChangedEventArgs args)
+        void OnCountDateSelected(object sender, DateChangedEventArgs args)
         {
             Total.Text = "";
-            DateTime dt1 = dateDL3.Date;
-            TimeSpan a3 = dt1.Subtract(dateDL2.Date);
-            Total.Text = "Số ngày: " + a3.Days;
+            Total.Text = "Số ngày: " + dateDL3.Date.Subtract(dateDL2.Date).Days;
         }
 
-        void Entry_Radiocheckedchanged(object sender, CheckedChangedEventArgs e)
+        void OnSolarCheckedChanged(object sender, CheckedChangedEventArgs e)
         {
 
         }
 
-        void Entry_Radiocheckedchanged1(object sender, CheckedChangedEventArgs e)
+        void OnLunarCheckedChanged(object sender, CheckedChangedEventArgs e)
         {
 
         }
 
         void OnTimePickerPropertyChanged(System.Object sender, System.ComponentModel.PropertyChangedEventArgs args)
         {
-            tk1(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
+            ShowTietkhi(dateDL1.Date.Day, dateDL1.Date.Month, dateDL1.Date.Year, gio.Time.Hours, gio.Time.Minutes);
         }
 
         void HomeImageButtonClicked(object sender, EventArgs e)
