@@ -15,7 +15,7 @@ namespace Luangiaitutru
         #region Get_data_S
         string Aboutus()
         {
-            string s =
+            return
             "<!DOCTYPE html><html itemscope='' itemtype='http://schema.org/WebPage'><head><meta http-equiv='content-type' content='text/html; charset=UTF-8'>" +
             "</head><body>" + "<div>" +
             "<p><h3><b>About us</b></h3></br/><font color=blue size=4><b>PHONG THỦY CẢI VẬN HOÀNG AN<br/>- Created by Lê Minh Phúc-2023 </b></font></p>" +
@@ -27,8 +27,6 @@ namespace Luangiaitutru
             "<p><font color=blue size=4><b>- Email : contact@company.example </b></font></p>" +
             "<p><font color=blue size=4><b>- Website : https://www.company.example </b></font></p>"+
             "</div></body></html>";
-
-            return s;
         }   
         
         protected override void OnAppearing()

@@ -10,7 +10,7 @@ namespace Luangiaitutru
         private readonly ClsCalendar cld = new ClsCalendar();
         private readonly ClsTutru cltt = new ClsTutru();
         private readonly ClsDatabase clsd = new ClsDatabase();
-        private string a = "";
+        private string state = "";
         private string GT = "";
         private bool ok;
 
@@ -177,10 +177,10 @@ namespace Luangiaitutru
             // Luck periods start ten years apart. The age and the year each step by 10, while day
             // and month stay the same. For example, with `Sotuoidaivan` 3 and `Sonamdaivan` 1973,
             // period 2 reads "13T - d/m/1983" and period 8 reads "73T - d/m/2043".
-            sb.Append("<tr><td align='center' width='25%'><b>ĐẠI VẬN 1</b><br/>( " + (cltt.Sotuoidaivan).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + cltt.Sonamdaivan.ToString() + " )</td>" +
-                          "<td align='center' width='25%'><b>ĐẠI VẬN 2</b><br/>( " + Convert.ToInt32(cltt.Sotuoidaivan + 10).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + Convert.ToInt32(cltt.Sonamdaivan + 10).ToString() + " )</td>" +
-                          "<td align='center' width='25%'><b>ĐẠI VẬN 3</b><br/>( " + Convert.ToInt32(cltt.Sotuoidaivan + 20).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + Convert.ToInt32(cltt.Sonamdaivan + 20).ToString() + " )</td>" +
-                          "<td align='center' width='25%'><b>ĐẠI VẬN 4</b><br/>( " + Convert.ToInt32(cltt.Sotuoidaivan + 30).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + Convert.ToInt32(cltt.Sonamdaivan + 30).ToString() + " )</td></tr>");
+            sb.Append("<tr><td align='center' width='25%'><b>ĐẠI VẬN 1</b><br/>( " + cltt.Sotuoidaivan.ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + cltt.Sonamdaivan.ToString() + " )</td>" +
+                          "<td align='center' width='25%'><b>ĐẠI VẬN 2</b><br/>( " + (cltt.Sotuoidaivan + 10).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + (cltt.Sonamdaivan + 10).ToString() + " )</td>" +
+                          "<td align='center' width='25%'><b>ĐẠI VẬN 3</b><br/>( " + (cltt.Sotuoidaivan + 20).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + (cltt.Sonamdaivan + 20).ToString() + " )</td>" +
+                          "<td align='center' width='25%'><b>ĐẠI VẬN 4</b><br/>( " + (cltt.Sotuoidaivan + 30).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + (cltt.Sonamdaivan + 30).ToString() + " )</td></tr>");
             // Period n uses `GetDaiVan(cld.Thang, n, GT)`, counted from the month pillar, and
             // lists yearly luck from `Sonamdaivan + 10(n-1)` to `Sonamdaivan + 10n`. The day stem
             // here is re-derived from `Getcanchi` on the shifted date with the raw hour.
@@ -206,10 +206,10 @@ namespace Luangiaitutru
                               cltt.GetLuunien(cltt.Sonamdaivan + 30, cltt.Sonamdaivan + 40) + "</td></tr>");
             // The second row of periods (5–8) continues the same ten-year stepping with offsets 40
             // to 70.
-            sb.Append("<tr><td align='center' width='25%'><b>ĐẠI VẬN 5</b><br/>( " + Convert.ToInt32(cltt.Sotuoidaivan + 40).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + Convert.ToInt32(cltt.Sonamdaivan + 40).ToString() + " )</td>" +
-                          "<td align='center' width='25%'><b>ĐẠI VẬN 6</b><br/>( " + Convert.ToInt32(cltt.Sotuoidaivan + 50).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + Convert.ToInt32(cltt.Sonamdaivan + 50).ToString() + " )</td>" +
-                          "<td align='center' width='25%'><b>ĐẠI VẬN 7</b><br/>( " + Convert.ToInt32(cltt.Sotuoidaivan + 60).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + Convert.ToInt32(cltt.Sonamdaivan + 60).ToString() + " )</td>" +
-                          "<td align='center' width='25%'><b>ĐẠI VẬN 8</b><br/>( " + Convert.ToInt32(cltt.Sotuoidaivan + 70).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + Convert.ToInt32(cltt.Sonamdaivan + 70).ToString() + " )</td></tr>");
+            sb.Append("<tr><td align='center' width='25%'><b>ĐẠI VẬN 5</b><br/>( " + (cltt.Sotuoidaivan + 40).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + (cltt.Sonamdaivan + 40).ToString() + " )</td>" +
+                          "<td align='center' width='25%'><b>ĐẠI VẬN 6</b><br/>( " + (cltt.Sotuoidaivan + 50).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + (cltt.Sonamdaivan + 50).ToString() + " )</td>" +
+                          "<td align='center' width='25%'><b>ĐẠI VẬN 7</b><br/>( " + (cltt.Sotuoidaivan + 60).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + (cltt.Sonamdaivan + 60).ToString() + " )</td>" +
+                          "<td align='center' width='25%'><b>ĐẠI VẬN 8</b><br/>( " + (cltt.Sotuoidaivan + 70).ToString() + "T - " + cltt.Songaydaivan.ToString() + "/" + cltt.Sothangdaivan.ToString() + "/" + (cltt.Sonamdaivan + 70).ToString() + " )</td></tr>");
             sb.Append("<tr><td width='25%'><center><font size='2' color='Fuchsia'><b>" + cltt.ThapThan(cltt.GetCan(cld.Ngay), cltt.GetCan(cltt.GetDaiVan(cld.Thang, 5, GT))) + "</b></font><br/>" +
                               "<font size='4' color='Green'><b>" + cltt.GetDaiVan(cld.Thang, 5, GT) + "</b></font><br/>" +
                               "<font size='3' color='Blue'><b>" + cltt.CanTang(cltt.GetCanchiDaivan(cltt.GetDaiVan(cld.Thang, 5, GT), "chi")) + "</b></font><br/>" +
@@ -267,11 +267,11 @@ namespace Luangiaitutru
 
         /// <summary>
         /// Returning true keeps the one-second timer repeating; returning false stops it. In this
-        /// class `a` is only ever "", so the first tick sets `ok` and the timer keeps running.
+        /// class `state` is only ever "", so the first tick sets `ok` and the timer keeps running.
         /// </summary>
         private Boolean OnTimerTick()
         {
-            if (a == "")
+            if (state == "")
             {
                 ok = true;
             }
