@@ -7,98 +7,98 @@ namespace Luangiaitutru
         // Kiểm tra vị trí cung mệnh
         public string GetCungmenh(int d, int m, int y, int TimeZone = 7, string Giosinh = "0")
         {
-            string[] canNam_1 = new string[]
+            string[] Can = new string[]
             {
                 "Giáp", "Ất", "Bính", "Đinh",
                 "Mậu", "Kỷ", "Canh", "Tân",
                 "Nhâm", "Quý"
             };
 
-            string[] chiThang_13 = new string[]
+            string[] chiCungmenh = new string[]
             {
                 "Tý", "Hợi", "Tuất", "Dậu",
                 "Thân", "Mùi", "Ngọ", "Tỵ",
                 "Thìn", "Mão", "Dần", "Sửu"
             };
 
-            var thang_13 = 0;
+            var vitriGio = 0;
             var index = 0;
 
-            // thang_13 is the offset into chiThang_13 for the two-hour branch that holds the birth
+            // vitriGio is the offset into chiCungmenh for the two-hour branch that holds the birth
             // hour; "23" and "0" share Tý because that branch straddles midnight. The sequence
             // runs backwards (Tý 3, Sửu 2, Dần 1, Mão 0, then 11 down to 4), matching the reversed
-            // order of chiThang_13.
+            // order of chiCungmenh.
             if (Giosinh == "23" || Giosinh == "0")// Ty
             {
-                thang_13 = 3;
+                vitriGio = 3;
             }
             if (Giosinh == "1" || Giosinh == "2")// Suu
             {
-                thang_13 = 2;
+                vitriGio = 2;
             }
             if (Giosinh == "3" || Giosinh == "4")// Dan
             {
-                thang_13 = 1;
+                vitriGio = 1;
             }
             if (Giosinh == "5" || Giosinh == "6")// Mao
             {
-                thang_13 = 0;
+                vitriGio = 0;
             }
             if (Giosinh == "7" || Giosinh == "8")//Thin
             {
-                thang_13 = 11;
+                vitriGio = 11;
             }
             if (Giosinh == "9" || Giosinh == "10")//Ty
             {
-                thang_13 = 10;
+                vitriGio = 10;
             }
             if (Giosinh == "11" || Giosinh == "12")//Ngo
             {
-                thang_13 = 9;
+                vitriGio = 9;
             }
             if (Giosinh == "13" || Giosinh == "14")//Mui
             {
-                thang_13 = 8;
+                vitriGio = 8;
             }
             if (Giosinh == "15" || Giosinh == "16")//Than
             {
-                thang_13 = 7;
+                vitriGio = 7;
             }
             if (Giosinh == "17" || Giosinh == "18")//Dau
             {
-                thang_13 = 6;
+                vitriGio = 6;
             }
             if (Giosinh == "19" || Giosinh == "20")//Tuat
             {
-                thang_13 = 5;
+                vitriGio = 5;
             }
             if (Giosinh == "21" || Giosinh == "22")//Hoi
             {
-                thang_13 = 4;
+                vitriGio = 4;
             }
             // Convert.ToInt32 throws FormatException if Giosinh is not numeric, so any hour string
             // outside "0".."23" fails here rather than defaulting; hours matched by none of the
-            // checks above leave thang_13 at 0, the Mão offset.
+            // checks above leave vitriGio at 0, the Mão offset.
             // The month and year of the chart's own month and year pillars, which change at the
             // solar terms (the year at Lập xuân).
             cld.Lichtietkhi(d, m, y, Convert.ToInt32(Giosinh), 0, TimeZone);
             var thang = cld.sothang;
             var nams = cld.sonam;
-            // index counts from the birth-hour branch forward to the month: (thang-1) - thang_13
-            // when that is non-negative, else wraps by 12. Example: thang=2, thang_13=3 gives
+            // index counts from the birth-hour branch forward to the month: (thang-1) - vitriGio
+            // when that is non-negative, else wraps by 12. Example: thang=2, vitriGio=3 gives
             // 11-(3-2) = 10, "Dần". This keeps index in 0..11 only while thang is 1..12 and
-            // thang_13 is 0..11.
-            if ((thang - 1) >= thang_13)
+            // vitriGio is 0..11.
+            if ((thang - 1) >= vitriGio)
             {
-                index = (thang - 1) - thang_13;
+                index = (thang - 1) - vitriGio;
             }
             else
             {
-                index = (11 - (thang_13 - thang));
+                index = (11 - (vitriGio - thang));
             }
             // Vitri is a shared field set as a side effect; the returned string carries only the
             // stem and branch, so callers wanting the palace name must read Vitri after this call.
-            var vitritk = chiThang_13[index];
+            var vitritk = chiCungmenh[index];
             if (vitritk == "Tý")
             {
                 Vitri = "Thiên Quý";
@@ -147,11 +147,11 @@ namespace Luangiaitutru
             {
                 Vitri = "Thiên Thọ";
             }
-            // Stem of the palace: (nams*12 + month + 3) % 10 picks from canNam_1, with the palace's
+            // Stem of the palace: (nams*12 + month + 3) % 10 picks from Can, with the palace's
             // month counted forward from Dần (Dần 1 … Tý 11, Sửu 12), which is (22 - index) % 12 + 1.
             // Example: nams=2024, Dần (index 10) gives (24288+1+3)%10 = 2, "Bính". nams must be
             // non-negative or the modulo goes negative and the lookup throws.
-            return canNam_1[(nams * 12 + ((22 - index) % 12 + 1) + 3) % 10] + " " + vitritk;
+            return Can[(nams * 12 + ((22 - index) % 12 + 1) + 3) % 10] + " " + vitritk;
         }
 
         // Tính ngày thai nguyên
@@ -161,13 +161,13 @@ namespace Luangiaitutru
             // then worked out for that earlier date, not the birth date.
             DateTime ngaytinh = ngaysinh.AddDays(-300);
             int thangtinh = cld.Getsothangtk(ngaytinh.Day, ngaytinh.Month, ngaytinh.Year, gio, 22, timezone);
-            var nghienthangtinh = Convert.ToInt32(cld.GetLunarYear(ngaytinh.Day, ngaytinh.Month, ngaytinh.Year, timezone));
+            var namtinh = Convert.ToInt32(cld.GetLunarYear(ngaytinh.Day, ngaytinh.Month, ngaytinh.Year, timezone));
             // Nếu tháng Giêng đẻ đã sang năm mới
             if (thangtinh == 12)
             {
-                nghienthangtinh++;
+                namtinh++;
             }
-            return cld.Getcanchi(ngaytinh.Day, thangtinh, nghienthangtinh, gio, timezone, "ngay");
+            return cld.Getcanchi(ngaytinh.Day, thangtinh, namtinh, gio, timezone, "ngay");
         }
 
         /// <summary>
@@ -178,7 +178,6 @@ namespace Luangiaitutru
         {
             return cld.Thainguyen + "(" + GetNapAm(cld.Thainguyen) + ")";
         }
-        //4.5 Luan giai
         public string Luangiai()
         {
             // The strength word is appended straight after the Getmua text with no separator, so
@@ -188,21 +187,19 @@ namespace Luangiaitutru
             // master does not count for itself, while the hidden stems from GetCantang are added.
             // Split() with no arguments splits on any whitespace, so names containing spaces would
             // be broken into separate tokens.
-            var xtect = CanNam + " " + ChiNam + " " + CanThang + " " + ChiThang + " " + ChiNgay + " " + CanGio + " " + ChiGio + " " + GetCantang();
+            var canchi_tong = CanNam + " " + ChiNam + " " + CanThang + " " + ChiThang + " " + ChiNgay + " " + CanGio + " " + ChiGio + " " + GetCantang();
             double tong_vuong = 0;
             double tong_nhuoc = 0;
 
             string[] canChis;
-            var key = CanNgay;
-            //poin 4.5 (*) Kiem tra luong khi
-            switch (key)
+            // Kiem tra luong khi
+            switch (CanNgay)
             {
                 case "Giáp":
                 case "Ất": // Tam hợp quan sát tháng				
-                    canChis = xtect.Split();
-                    foreach (var ccs in canChis)
+                    canChis = canchi_tong.Split();
+                    foreach (var v in canChis)
                     {
-                        var v = ccs;
                         switch (v)
                         {
                             case "Giáp":
@@ -239,11 +236,10 @@ namespace Luangiaitutru
                 case "Bính":
                 case "Đinh": // Xem ke hinh
 
-                    canChis = xtect.Split();
+                    canChis = canchi_tong.Split();
 
-                    foreach (var ccs in canChis)
+                    foreach (var v in canChis)
                     {
-                        var v = ccs;
                         switch (v)
                         {
                             case "Bính":
@@ -280,11 +276,10 @@ namespace Luangiaitutru
                     break;
                 case "Kỷ":
                 case "Mậu": // Xem ky tuat
-                    canChis = xtect.Split();
+                    canChis = canchi_tong.Split();
 
-                    foreach (var ccs in canChis)
+                    foreach (var v in canChis)
                     {
-                        var v = ccs;
                         switch (v)
                         {
                             case "Mậu":
@@ -320,11 +315,10 @@ namespace Luangiaitutru
                     break;
                 case "Canh":
                 case "Tân": // xem tu tinh
-                    canChis = xtect.Split();
+                    canChis = canchi_tong.Split();
 
-                    foreach (var ccs in canChis)
+                    foreach (var v in canChis)
                     {
-                        var v = ccs;
                         switch (v)
                         {
                             case "Canh":
@@ -360,11 +354,10 @@ namespace Luangiaitutru
                     break;
                 case "Nhâm":
                 case "Quý": // Xemthi huu
-                    canChis = xtect.Split();
+                    canChis = canchi_tong.Split();
 
-                    foreach (var ccs in canChis)
+                    foreach (var v in canChis)
                     {
-                        var v = ccs;
                         switch (v)
                         {
                             case "Nhâm":
