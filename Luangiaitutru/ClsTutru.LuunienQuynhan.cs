@@ -159,24 +159,24 @@ namespace Luangiaitutru{
         /// </summary>
         public string GetLuunien(int startYear, int endYear)
         {
-            string Luunien2 = "";
+            string Luunien = "";
             for (int n = startYear; n < endYear; n++)
             {
                 if (GetNguHanhDungHyKy(CanNgay, Dungthan).Contains(GetNguhanh1(cld.Getcanchi(10, 2, n, 1, 7, "nam"))))
                 {
-                    Luunien2 = Luunien2 + "<font color=Green>" + n.ToString() + "-" + cld.Getcanchi(1, 1, n, 22, 7, "nam").ToString() + " =>" + ThapThan(CanNgay, cld.Getcan(1, 1, n, 23, 7, "nam")) + "</font><br/>";
+                    Luunien = Luunien + "<font color=Green>" + n.ToString() + "-" + cld.Getcanchi(1, 1, n, 22, 7, "nam") + " =>" + ThapThan(CanNgay, cld.Getcan(1, 1, n, 23, 7, "nam")) + "</font><br/>";
                 }
                 else
                 if (GetNguHanhDungHyKy(CanNgay, Kythan).Contains(GetNguhanh1(cld.Getcanchi(10, 2, n, 1, 7, "nam"))))
                 {
-                    Luunien2 = Luunien2 + "<font color=Red>" + n.ToString() + "-" + cld.Getcanchi(1, 1, n, 22, 7, "nam").ToString() + " =>" + ThapThan(CanNgay, cld.Getcan(1, 1, n, 23, 7, "nam")) + " </font><br/>";
+                    Luunien = Luunien + "<font color=Red>" + n.ToString() + "-" + cld.Getcanchi(1, 1, n, 22, 7, "nam") + " =>" + ThapThan(CanNgay, cld.Getcan(1, 1, n, 23, 7, "nam")) + " </font><br/>";
                 }
                 else
                 {
-                    Luunien2 = Luunien2 + n.ToString() + "-" + cld.Getcanchi(1, 1, n, 22, 7, "nam").ToString() + " =>" + ThapThan(CanNgay, cld.Getcan(1, 1, n, 23, 7, "nam")) + " <br/>";
+                    Luunien = Luunien + n.ToString() + "-" + cld.Getcanchi(1, 1, n, 22, 7, "nam") + " =>" + ThapThan(CanNgay, cld.Getcan(1, 1, n, 23, 7, "nam")) + " <br/>";
                 }
             }
-            return Luunien2;
+            return Luunien;
         }
         #endregion Xác định vận hàng năm bằng Đụng thần và Kỵ thần
 
