@@ -2422,8 +2422,7 @@ namespace Luangiaitutru
                                     var tach11 = lc1.Split();
                                     for (i = 0; i < tach11.Length; i++)
                                     {
-                                        var so11 = tach11[i];
-                                        switch (so11)
+                                        switch (tach11[i])
                                         {
                                             case "Tý":
                                             case "Nhâm":
@@ -2439,8 +2438,7 @@ namespace Luangiaitutru
                                     var tach = chuoi1.Split();
                                     for (i = 0; i < tach.Length; i++)
                                     {
-                                        var so1 = tach[i];
-                                        switch (so1)
+                                        switch (tach[i])
                                         {
                                             case "Tỵ":
                                             case "Ngọ":
@@ -2508,8 +2506,7 @@ namespace Luangiaitutru
                                     var tach22 = chuoi1.Split();
                                     for (i = 0; i < tach22.Length; i++)
                                     {
-                                        var so22 = tach22[i];
-                                        switch (so22)
+                                        switch (tach22[i])
                                         {
                                             case "Thìn":
                                             case "Tuất":
@@ -2592,8 +2589,7 @@ namespace Luangiaitutru
                                     var tach33 = chuoi1.Split();
                                     for (i = 0; i < tach33.Length; i++)
                                     {
-                                        var so33 = tach33[i];
-                                        switch (so33)
+                                        switch (tach33[i])
                                         {
                                             case "Dần":
                                             case "Mão":
@@ -2676,8 +2672,7 @@ namespace Luangiaitutru
                                     var tach33 = chuoi1.Split();
                                     for (i = 0; i < tach33.Length; i++)
                                     {
-                                        var so33 = tach33[i];
-                                        switch (so33)
+                                        switch (tach33[i])
                                         {
                                             case "Dần":
                                             case "Mão":
@@ -2757,8 +2752,7 @@ namespace Luangiaitutru
                                     var tach88 = chuoi1.Split();
                                     for (i = 0; i < tach88.Length; i++)
                                     {
-                                        var so88 = tach88[i];
-                                        switch (so88)
+                                        switch (tach88[i])
                                         {
                                             case "Thân":
                                             case "Dậu":
@@ -2823,8 +2817,7 @@ namespace Luangiaitutru
                                 var tach44 = lc5.Split();
                                 for (i = 0; i < tach44.Length; i++)
                                 {
-                                    var so44 = tach44[i];
-                                    switch (so44)
+                                    switch (tach44[i])
                                     {
                                         case "Tý":
                                         case "Nhâm":
@@ -2838,8 +2831,7 @@ namespace Luangiaitutru
                                 var tach4 = chuoi5.Split();
                                 for (i = 0; i < tach4.Length; i++)
                                 {
-                                    var so4 = tach4[i];
-                                    switch (so4)
+                                    switch (tach4[i])
                                     {
                                         case "Tỵ":
                                         case "Ngọ":
@@ -2884,8 +2876,7 @@ namespace Luangiaitutru
                                 var tach55 = chuoi2.Split();
                                 for (i = 0; i < tach55.Length; i++)
                                 {
-                                    var so55 = tach55[i];
-                                    switch (so55)
+                                    switch (tach55[i])
                                     {
                                         case "Thìn":
                                         case "Tuất":
@@ -2939,8 +2930,7 @@ namespace Luangiaitutru
                                 var tach66 = chuoi3.Split();
                                 for (i = 0; i < tach66.Length; i++)
                                 {
-                                    var so66 = tach66[i];
-                                    switch (so66)
+                                    switch (tach66[i])
                                     {
                                         case "Thân":
                                         case "Dậu":
@@ -2956,8 +2946,7 @@ namespace Luangiaitutru
                                 // even without two metal branches.
                                 for (i = 0; i < tach.Length; i++)
                                 {
-                                    var so = tach[i];
-                                    switch (so)
+                                    switch (tach[i])
                                     {
                                         case "Tỵ":
                                         case "Sửu":
@@ -3015,8 +3004,7 @@ namespace Luangiaitutru
                                 var tach77 = chuoi4.Split();
                                 for (i = 0; i < tach77.Length; i++)
                                 {
-                                    var so77 = tach77[i];
-                                    switch (so77)
+                                    switch (tach77[i])
                                     {
                                         case "Hợi":
                                         case "Tý":
