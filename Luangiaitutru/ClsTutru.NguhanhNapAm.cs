@@ -1353,7 +1353,7 @@ namespace Luangiaitutru
         /// </summary>
         public string GetCanchiDaivan(string canchi, string canhaychi)
         {
-            string thongtinnam = "";
+            string Res = "";
             ArrayList CanchiN = new ArrayList();
 
             try
@@ -1368,18 +1368,18 @@ namespace Luangiaitutru
                 // so "chi" returns "".
                 if(canhaychi=="can")
                 {
-                    thongtinnam = CanchiN[0].ToString();
+                    Res = CanchiN[0].ToString();
                 }
                 if (canhaychi == "chi")
                 {
-                    thongtinnam = CanchiN[1].ToString();
+                    Res = CanchiN[1].ToString();
                 }
             }
             catch (Exception ex)
             {
-                return thongtinnam;
+                return Res;
             }
-            return thongtinnam;
+            return Res;
         }
     }
 }
