@@ -16,7 +16,7 @@ namespace Luangiaitutru
             InitializeComponent();
         }
 
-        public string Help1()
+        public string Helptext()
         {
             // The footer year comes from the device clock each time this is built, so the page
             // always shows the current year.
@@ -37,8 +37,8 @@ namespace Luangiaitutru
         protected override void OnAppearing()
         {
             // The file is overwritten on every appearance before it is read back. The label
-            // therefore shows the current Help1 content, not an older saved copy.
-            cls.WriteFile("Help.txt",Help1());
+            // therefore shows the current Helptext content, not an older saved copy.
+            cls.WriteFile("Help.txt",Helptext());
 
             // The leading breaks push the text below the top edge. Lbhelp has TextType="Html", so
             // the markup renders rather than showing as raw tags.

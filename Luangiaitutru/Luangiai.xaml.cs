@@ -55,7 +55,7 @@ namespace Luangiaitutru
         /// <summary>
         /// Not attached to any event in this file.
         /// </summary>
-        private async void ShareButton_Clicked1(object sender, EventArgs e)
+        private async void CopyPngButton_Clicked(object sender, EventArgs e)
         {
             var result = await ToPngService.ToPngAsync(webView, "output.png");
             if (result != null)
